@@ -1,0 +1,12 @@
+using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
+
+
+public class ActivatePixelLightCount : MonoBehaviour {
+	
+	void Start () {
+
+
+	}
+
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SendIfClickMultiplayer : MonoBehaviour {
+
+public GameObject ScrollGO;
+
+
+public void MultiplayerPressed ()
+{
+	ScrollGO.GetComponent<ScrollScript> ().LoadLevelIfClicked ();
+	CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString ("MultiplayerEvent", gameObject.name);
+}
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class HideGameObject : MonoBehaviour {
+
+    public GameObject GameObjectToHide;
+
+    public void HideThisGO()
+    {
+        GameObjectToHide.gameObject.SetActive(false);
+    }
+}
