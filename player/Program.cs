@@ -1,0 +1,44 @@
+// The start: a console program that does the Unity player's part for the game's main menu. It points
+// persistentDataPath at a save folder, builds the menu's objects with the game's real scripts (the
+// first-run set-up and the currency counters), runs a few seconds of frames, then prints the log and the
+// texts the scripts show. Scenes are not written: only the objects the started scripts use are made.
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+
+static class Program
+{
+    static int Main()
+    {
+        string save = Environment.GetEnvironmentVariable("MMA_PERSISTENT_DATA_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "save");
+        EngineDriver.EchoLog = true;
+        EngineDriver.Reset(save);
+        Console.WriteLine("Save folder: " + EngineDriver.PersistentDataPath);
+
+        Text gold = null, silver = null, points = null;
+        EngineDriver.LoadScene("MainMenu", () =>
+        {
+            var banner = new GameObject("DemoThankYouBanner");
+            banner.SetActive(false);
+            var firstRun = new GameObject("CreateNewPlayer").AddComponent<CreateNewPlayer>();
+            firstRun.DemoThankYouBanner = banner;
+            firstRun.Silver = Label("DemoSilver");
+            gold = Label("Gold");
+            gold.gameObject.AddComponent<GlobalGoldScript>();
+            silver = Label("Silver");
+            silver.gameObject.AddComponent<GlobalExpScript>();
+            points = Label("AbillityPoints");
+            points.gameObject.AddComponent<GlobalAbillityPoints>();
+        });
+        EngineDriver.RunFor(3f);
+
+        Console.WriteLine("Scene: " + EngineDriver.ActiveScene);
+        Console.WriteLine("Gold: " + gold.text);
+        Console.WriteLine("Silver: " + silver.text);
+        Console.WriteLine("Ability points: " + points.text);
+        return EngineDriver.Exceptions.Count == 0 ? 0 : 1;
+    }
+
+    static Text Label(string name) => new GameObject(name).AddComponent<Text>();
+}
