@@ -275,7 +275,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
                 if (FighterInt == 0 || Player1String == string.Empty)
                 {
 
-                    Player2Counter = 8;
+                    Player1Counter = 8;
                     Player1SwipeL();
                     Player2Counter = 8;
                     Player2SwipeL();

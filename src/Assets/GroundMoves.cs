@@ -188,7 +188,7 @@ public class GroundMoves : MonoBehaviour {
 			for (int i = 0; i < AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().Ground_List.Count; i++) {
 				All_Ground_Btns [i].gameObject.SetActive (true);
 				for (int u = 0; u < All_Moves.Count; u++) {
-					if (All_Moves [u] == AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().Ground_List [i]) {
+					if (All_Moves [u].GetComponent<Moves> ().Name == AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().Ground_List [i].GetComponent<Moves> ().Name) {
 						All_Moves_LevelText [i].text = All_Moves_Level_int [u].ToString(string.Empty);
 						All_Ground_Btns [i].GetComponent<Image> ().sprite = All_Move_Images [u];
 					}
@@ -219,7 +219,7 @@ public class GroundMoves : MonoBehaviour {
 			for (int i = 0; i < AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().Ground_List.Count; i++) {
 				All_Ground_Btns [i].gameObject.SetActive (true);
 				for (int u = 0; u < All_Moves.Count; u++) {
-					if (All_Moves [u] == AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().Ground_List [i]) {
+					if (All_Moves [u].GetComponent<Moves> ().Name == AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().Ground_List [i].GetComponent<Moves> ().Name) {
 						All_Moves_LevelText [i].text = All_Moves_Level_int [u].ToString(string.Empty);
 						All_Ground_Btns [i].GetComponent<Image> ().sprite = All_Move_Images [u];
 					}

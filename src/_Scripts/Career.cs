@@ -264,6 +264,7 @@ public class Career : MonoBehaviour {
 		}
 
 
+		Load_All_Boosts = 0;
 		if (ES2.Exists(Script_Prefab_Player1.Name + ".txt?tag=Boosts"))
 		{
 			Load_All_Boosts = ES2.Load<int>(Script_Prefab_Player1.Name + ".txt?tag=Boosts");

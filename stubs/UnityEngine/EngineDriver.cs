@@ -20,6 +20,7 @@ namespace UnityEngine
         static readonly List<Component> pendingAwake = new List<Component>();
         static readonly Dictionary<string, Action> sceneBuilders = new Dictionary<string, Action>();
         static int suspendAwake;
+        static bool building;
         static string pendingScene;
         static AsyncOperation pendingSceneOp;
         static string dataPath;
@@ -71,9 +72,35 @@ namespace UnityEngine
             Platform = RuntimePlatform.Android;
             Time.Reset(); Input.Reset(); Screen.Reset(); AudioListener.volume = 1f;
             Resources.ClearCache();
+            GameStatics.Restore();
+            SocialPlatforms.StandInLocalUser.Instance.SignOut(); // a new start of the app is not signed in yet
             Random.rng = seed.HasValue ? new System.Random(seed.Value) : new System.Random();
             if (persistentDataPath != null) PersistentDataPath = persistentDataPath;
             else PlayerPrefs.Reload();
+        }
+
+        // A new start of the app begins with the game's static fields as they were first initialised.
+        static class GameStatics
+        {
+            static List<(FieldInfo field, object value)> initial;
+
+            internal static void Restore()
+            {
+                if (initial == null)
+                {
+                    Assembly game;
+                    try { game = Assembly.Load("Assembly-CSharp"); } catch (IOException) { return; }
+                    initial = game.GetTypes().Where(t => !t.ContainsGenericParameters)
+                        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+                        .Select(f => (f, Copy(f.GetValue(null)))).ToList();
+                    return;
+                }
+                foreach (var (field, value) in initial) field.SetValue(null, Copy(value));
+            }
+
+            static object Copy(object value) => value is IList list && value.GetType().IsGenericType
+                ? Activator.CreateInstance(value.GetType(), list) : value;
         }
 
         /// <summary>What the player does when the game loads a scene: builds its objects.</summary>
@@ -86,7 +113,12 @@ namespace UnityEngine
             try { build(); }
             finally
             {
-                if (--suspendAwake == 0) FlushAwake();
+                if (--suspendAwake == 0)
+                {
+                    building = true; // as in Unity, what a scene's Awakes destroy goes at the end of the load
+                    try { FlushAwake(); } finally { building = false; }
+                    if (!InFrame) FlushDestroy();
+                }
             }
         }
 
@@ -186,7 +218,7 @@ namespace UnityEngine
         internal static void Destroy(Object obj)
         {
             if (ReferenceEquals(obj, null)) return;
-            if (InFrame) pendingDestroy.Add(obj);
+            if (InFrame || building || suspendAwake > 0) pendingDestroy.Add(obj);
             else DestroyNow(obj);
         }
 
@@ -223,6 +255,7 @@ namespace UnityEngine
         {
             InFrame = true;
             FrameCount++;
+            WaitForDownloads(dt);
             Time.Advance(dt);
             var behaviours = AllBehaviours();
             foreach (var mb in behaviours)
@@ -238,8 +271,7 @@ namespace UnityEngine
             GuiLabels.Clear();
             Each(behaviours, "OnGUI");
             InFrame = false;
-            foreach (var o in pendingDestroy.ToList()) DestroyNow(o);
-            pendingDestroy.Clear();
+            FlushDestroy();
             Input.EndFrame();
             if (pendingScene != null)
             {
@@ -249,6 +281,21 @@ namespace UnityEngine
                 DoLoadScene(name);
                 if (op != null) op.isDone = true;
             }
+        }
+
+        // Frames are instant here, but a download runs on its own thread in real time: while a coroutine waits
+        // for one, the frame lasts up to its deltaTime in real time, as a frame does in Unity.
+        static void WaitForDownloads(float dt)
+        {
+            var pending = coroutines.Where(c => !c.finished).Select(c => c.waitingFor).OfType<WWW>()
+                .Where(w => !w.isDone).Select(w => w.running).ToArray();
+            if (pending.Length > 0 && dt > 0f) System.Threading.Tasks.Task.WaitAny(pending, TimeSpan.FromSeconds(dt));
+        }
+
+        static void FlushDestroy()
+        {
+            foreach (var o in pendingDestroy.ToList()) DestroyNow(o);
+            pendingDestroy.Clear();
         }
 
         static List<MonoBehaviour> AllBehaviours() =>

@@ -62,6 +62,8 @@ namespace UnityEngine
         volatile string errorText;
         byte[] data = Array.Empty<byte>();
         Dictionary<string, string> headers = new Dictionary<string, string>();
+        /// <summary>The running request (stand-in only: the driver lets a frame's time pass while it runs).</summary>
+        internal Task running = Task.CompletedTask;
 
         public WWW(string url) => Begin(url, null);
 
@@ -152,7 +154,7 @@ namespace UnityEngine
             if (uri.IsFile)
             {
                 string path = uri.LocalPath;
-                Task.Run(() => ReadFile(path));
+                running = Task.Run(() => ReadFile(path));
                 return;
             }
             if (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps)
@@ -167,7 +169,7 @@ namespace UnityEngine
                 return;
             }
             byte[] body = form?.Encode();
-            Task.Run(() => Send(uri, body));
+            running = Task.Run(() => Send(uri, body));
         }
 
         void Fail(string message)

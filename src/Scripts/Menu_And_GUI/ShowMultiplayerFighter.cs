@@ -194,7 +194,7 @@ public class ShowMultiplayerFighter : MonoBehaviour {
 	void RecalcStats()
 	{
 		int BoostInt = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetInt ("PermanentBoost" + Script_Prefab_Player1.Name);
-		int BoostIANDA = ES2.Load<int>(Script_Prefab_Player1.Name+".txt?tag=Boosts");
+		int BoostIANDA = Load_All_Boosts;
 		Player1Health.text = (Script_Prefab_Player1.Health + (Script_Prefab_Player1.Health * BoostInt / 100) + (Script_Prefab_Player1.Health * (BoostIANDA)/100)).ToString("0");
 
 		Player1Stamina.text = (Script_Prefab_Player1.Stamina + (Script_Prefab_Player1.Stamina * BoostInt / 100) + (Script_Prefab_Player1.Stamina * (BoostIANDA)/100)).ToString("0");

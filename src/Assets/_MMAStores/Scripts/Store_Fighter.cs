@@ -288,7 +288,7 @@ public class Store_Fighter : MonoBehaviour
 		Script_Prefab_Player1.Fighting_Style();
 		FightingStyle_Text.text = Script_Prefab_Player1.FightinStyle_String;
 
-		float Total_Strenth =	Script_Prefab_Player1.Power+	Script_Prefab_Player1.Speed+	Script_Prefab_Player1.Speed+	Script_Prefab_Player1.Stamina+	Script_Prefab_Player1.Defense;
+		float Total_Strenth =	Script_Prefab_Player1.Power+	Script_Prefab_Player1.Speed+	Script_Prefab_Player1.Health+	Script_Prefab_Player1.Stamina+	Script_Prefab_Player1.Defense;
 		TotalStartStrength.text = ((int)(Total_Strenth/10)).ToString ();
 		TotalEndStrength.text = ((int)(Total_Strenth)).ToString();
 

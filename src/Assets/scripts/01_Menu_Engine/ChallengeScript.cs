@@ -679,7 +679,7 @@ public class ChallengeScript : MonoBehaviour
                 if (Challange_Fighters_MW [i] == YourFighter)
                 {
                     Challange_Fighters_MW.RemoveAt(i);
-                    Challange_Fighters_MW.Add(DummyFighter_LW);
+                    Challange_Fighters_MW.Add(DummyFighter_MW);
                 }
 
                 Tournament_Stage1_Names [i + 1].text = Challange_Fighters_MW [i].GetComponent<FighterStats>().Surname;
@@ -799,7 +799,7 @@ public class ChallengeScript : MonoBehaviour
                 if (Challange_Fighters_HW [i] == YourFighter)
                 {
                     Challange_Fighters_HW.RemoveAt(i);
-                    Challange_Fighters_HW.Add(DummyFighter_LW);
+                    Challange_Fighters_HW.Add(DummyFighter_HW);
                 }
 
                 Tournament_Stage1_Names [i + 1].text = Challange_Fighters_HW [i].GetComponent<FighterStats>().Surname;
@@ -917,7 +917,7 @@ public class ChallengeScript : MonoBehaviour
                 if (Challange_Fighters_Rumble [i] == YourFighter)
                 {
                     Challange_Fighters_Rumble.RemoveAt(i);
-                    Challange_Fighters_Rumble.Add(DummyFighter_LW);
+                    Challange_Fighters_Rumble.Add(DummyFighter_Rumble);
                 }
 
                 Tournament_Stage1_Names [i + 1].text = Challange_Fighters_Rumble [i].GetComponent<FighterStats>().Surname;

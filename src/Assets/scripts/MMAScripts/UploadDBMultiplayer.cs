@@ -190,6 +190,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
                 if ((AllInfosCollected == 3) && (ES2.Exists("My_Multiplayer_Fighter" + ".txt?tag=GooglePlayName") == true))
                 {
                     LoadFighter_Stats();
+                    GooglePlayID = ES2.Load<string>("My_Multiplayer_Fighter" + ".txt?tag=GooglePlayName");
 
                     var form = new WWWForm();
                     form.AddField("GooglePlayID", GooglePlayID);

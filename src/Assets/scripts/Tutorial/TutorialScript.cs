@@ -56,7 +56,6 @@ public class TutorialScript : MonoBehaviour {
         StartPosPlayer2 = Player2GO.transform.position;
         StartRotationPlayer1 = Player1GO.transform.eulerAngles;
         StartRotationPlayer2 = Player2GO.transform.eulerAngles;
-        ObscuredPrefs.SetInt("TutorialVisited", 1);
     }
 
     public void YouGotIt_Sound()
@@ -1297,6 +1296,7 @@ public class TutorialScript : MonoBehaviour {
     public void LoadLevel()
     {
         int TutorialSeenBool = ObscuredPrefs.GetInt("FirstTimeTutorialEnded");
+        ObscuredPrefs.SetInt("FirstTimeTutorialEnded", 1);
         if (TutorialSeenBool == 0)
         {
             SceneManager.LoadScene("Customization");

@@ -18,8 +18,8 @@ public class IAPManager : MonoBehaviour, IStoreListener
    public Store_Fighter storefighterScript;
 
 
-   private static IStoreController m_StoreController;          // The Unity Purchasing system.
-   private static IExtensionProvider m_StoreExtensionProvider; // The store-specific Purchasing subsystems.
+   private IStoreController m_StoreController;          // The Unity Purchasing system.
+   private IExtensionProvider m_StoreExtensionProvider; // The store-specific Purchasing subsystems.
 
    public static string kProductIDConsumable =   "consumable"; // General handle for the consumable product.
 

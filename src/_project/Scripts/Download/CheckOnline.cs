@@ -47,7 +47,7 @@ public class CheckOnline : MonoBehaviour {
         }
     }
 
-    void ApplicationPause()
+    void OnApplicationPause(bool pauseStatus)
     {
 
         int getNoCommercial = ObscuredPrefs.GetInt("NoCommercial");

@@ -130,7 +130,7 @@ public class SpecialOfferPopup : MonoBehaviour {
 	//beim spil neustart wird der counter zurück,und man muss wieder raus chauen ob Special offers aktiviert werden gehen.
 	//beim Applicationexit ist es in Unity nicht möglich ständig gegen die Logik des programmierers anzugehen... Somit versucht man stetiger aufzubauen
 	//damit nicht soviel geheuschelt werden muss um mit der vorzulegenden Logik zu arbeiten.
-	void OnApplicationExit(){
+	void OnApplicationQuit(){
 		PlayerPrefs.SetInt ("SpecialOfferBorder", 0);
 	}
 

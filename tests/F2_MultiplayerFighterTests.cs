@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using CodeStage.AntiCheat.ObscuredTypes;
+using StandIns.GameServer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>F2: the multiplayer fighter on the game server: register, sync, find an opponent.</summary>
+public class F2_MultiplayerFighterTests : GameTest
+{
+    readonly GameServer server = new GameServer();
+    readonly string serverSetting = Environment.GetEnvironmentVariable(WWW.ServerUrlVariable);
+
+    public F2_MultiplayerFighterTests() => Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, server.Start());
+
+    public override void Dispose()
+    {
+        Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, serverSetting);
+        server.Dispose();
+        base.Dispose();
+    }
+
+    string AvatarUrl => server.Url + "alice";
+
+    /// <summary>What MainGui saved at an earlier sign-in (F1), and the country code, which nothing in the game writes.</summary>
+    void SignedInBefore()
+    {
+        ES2.Save("Alice", "My_Multiplayer_Fighter.txt?tag=GooglePlayName");
+        ES2.Save(AvatarUrl, "My_Multiplayer_Fighter.txt?tag=AvatarURL");
+        ES2.Save("DE", "My_Multiplayer_Fighter.txt?tag=CountryCode");
+    }
+
+    /// <summary>The multiplayer scene's UploadDBMultiplayer: syncing our fighter, or searching an opponent.</summary>
+    static UploadDBMultiplayer MultiplayerScene(bool searching) => Spawn<UploadDBMultiplayer>(u =>
+    {
+        u.SearchingBool = searching;
+        u.CreateNewPlayerGO = NewObject("CreateNewPlayer");
+        u.CreateNewPlayerGO.AddComponent<CreateNewPlayer>().Multiplayer = Resources.Load<GameObject>("Fighters/My_Multiplayer_Fighter");
+        u.SearchingPanelGO = NewObject("Searching");
+        u.ActivateMultiplayerGO = NewObject("Versus");
+        u.ActivateMultiplayerGO.SetActive(false);
+        u.FightBtnGO = NewObject("FightButton");
+        u.FightBtnGO.SetActive(false);
+        u.Image_Player1 = NewObject("Avatar1");
+        u.Image_Player2 = NewObject("Avatar2");
+        foreach (GameObject avatar in new[] { u.Image_Player1, u.Image_Player2 })
+        {
+            avatar.AddComponent<Image>().color = new Color(1, 1, 1, 0);
+            avatar.AddComponent<GetImageScript>();
+        }
+    });
+
+    [Fact]
+    public void F2_a_registered_fighter_is_found_by_another_player_as_opponent()
+    {
+        SignedInBefore();
+        MultiplayerScene(searching: false);
+        Assert.True(EngineDriver.RunUntil(() => server.PlayerCount == 1, 5f));
+        Assert.Equal(1, server.GetPlayerId("Alice"));
+        Assert.StartsWith("_FIGHTER/My_Multiplayer_Fighter//", server.GetPlayerFighter(1));
+        Assert.Equal(1, ObscuredPrefs.GetInt("FirstTimeOnline_Multiplayer"));
+        NoScriptErrors();
+
+        EngineDriver.Reset(Path.Combine(SaveDir, "second-player"), seed: 7);
+        UploadDBMultiplayer search = MultiplayerScene(searching: true);
+        Assert.True(EngineDriver.RunUntil(() => search.FightBtnGO.activeSelf, 5f));
+        Assert.True(search.ActivateMultiplayerGO.activeSelf);
+        Assert.False(search.SearchingPanelGO.activeSelf);
+        Assert.Equal("MultiplayerOpponent", ES2.Load<string>("MultiplayerOpponent.txt?tag=Name"));
+        Assert.Equal("Alice", ES2.Load<string>("MultiplayerOpponent.txt?tag=Surname"));
+        Assert.Equal("DE", ES2.Load<string>("MultiplayerOpponent.txt?tag=CountryCode"));
+        Assert.Equal(AvatarUrl, ES2.Load<string>("MultiplayerOpponent.txt?tag=AvatarURL"));
+        Assert.Equal(100f, ES2.Load<float>("MultiplayerOpponent.txt?tag=Power"));
+        Image opponentAvatar = search.Image_Player2.GetComponent<Image>();
+        Assert.True(EngineDriver.RunUntil(() => opponentAvatar.sprite != null, 5f));
+        Assert.Equal(Color.white, opponentAvatar.color);
+        Assert.Null(search.Image_Player1.GetComponent<Image>().sprite); // this player has no avatar yet
+        NoScriptErrors();
+    }
+
+    [Fact]
+    public void F2_a_later_start_syncs_the_changed_fighter_under_the_registered_id()
+    {
+        SignedInBefore();
+        MultiplayerScene(searching: false);
+        Assert.True(EngineDriver.RunUntil(() => server.PlayerCount == 1, 5f));
+
+        ES2.Save(150f, "My_Multiplayer_Fighter.txt?tag=Power");
+        Restart();
+        MultiplayerScene(searching: false);
+        Assert.True(EngineDriver.RunUntil(() => server.GetPlayerFighter(1).Contains("/150/"), 5f));
+        Assert.Equal(1, server.PlayerCount);
+        NoScriptErrors();
+    }
+}
