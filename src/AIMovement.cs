@@ -464,7 +464,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}
@@ -489,7 +489,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}
@@ -514,7 +514,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}
@@ -539,7 +539,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}
@@ -580,7 +580,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}
@@ -613,7 +613,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}
@@ -638,7 +638,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}
@@ -663,7 +663,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}
@@ -688,7 +688,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}
@@ -718,7 +718,7 @@ public class AIMovement : MonoBehaviour {
 				if(AI_AnimC.GetCurrentAnimatorStateInfo(5).IsName("New State")){
 					if(GetComponent<AICombat>().Blockchance > RandomMovement){
 						AI_AnimC.SetBool("BlockUp",true);
-						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100;
+						GetComponent<AICombat>().RandomBlockChanceTimer = Random.Range(0,100)/100f;
 						GetComponent<AICombat>().BlockTimer = 0;
 						GetComponent<AICombat>().BlockingBool = true;
 					}

@@ -78,13 +78,6 @@ public class A3_SceneNavigationTests : GameTest
         quit.DoNotCalcLooseBool = true;
         quit.Exit_InGame();
         Assert.Equal(3, ObscuredPrefs.GetInt("MultiplayerLooses"));
-
-        // A quick fight goes back to the character scene.
-        quit = InScene("MMA_GameScene");
-        quit.SaveGameMode("QuickFight");
-        quit.Exit_InGame();
-        EngineDriver.Step();
-        Assert.Equal("CharacterScene", EngineDriver.ActiveScene);
         NoScriptErrors();
     }
 

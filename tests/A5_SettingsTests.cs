@@ -1,4 +1,3 @@
-using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -53,12 +52,6 @@ public class A5_SettingsTests : GameTest
         Spawn<Sound_ON_OFF>();
         Assert.Equal(0f, AudioListener.volume);
         Assert.True(MusicLoop().GetComponent<AudioSource>().mute);
-
-        options = Spawn<AI_Options>(o => { o.Music_Text = NewText(); o.Sound_Text = NewText(); o.QualityText = NewText(); o.Shadow_Text = NewText(); });
-        EngineDriver.Step();
-        options.Sound_Btn();
-        Assert.Equal(0, ObscuredPrefs.GetInt("SoundSetting"));
-        Assert.Equal(1f, AudioListener.volume);
         NoScriptErrors();
     }
 

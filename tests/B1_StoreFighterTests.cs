@@ -20,15 +20,11 @@ public class B1_StoreFighterTests : GameTest
             store.Player1GO = NewObject("Player1");
             store.Player1GO.AddComponent<Animator>();
             store.Player1WeightClassImage = NewObject("WeightClass").AddComponent<Image>();
-            store.PlayerName_Text = NewText("Name");
-            store.Country_Text = NewText("Country");
+            store.PlayerName_Text = NewText("Name"); store.Country_Text = NewText("Country");
             store.FightingStyle_Text = NewText("Style");
-            store.StartPrice_Text = NewText("GoldPrice");
-            store.EndPrice_Text = NewText("MoneyPrice");
-            store.TotalStartStrength = NewText("StrengthNow");
-            store.TotalEndStrength = NewText("StrengthFinal");
+            store.StartPrice_Text = NewText("GoldPrice"); store.EndPrice_Text = NewText("MoneyPrice");
+            store.TotalStartStrength = NewText("StrengthNow"); store.TotalEndStrength = NewText("StrengthFinal");
             store.Fighter_ShowBorderGO = NewObject("Border");
-            store.Fighter_ShowBorderGO.AddComponent<ShowGameObject>();
             store.GlobalGold_GO = NewText("Gold").gameObject;
             store.GlobalGold_GO.AddComponent<GlobalGoldScript>();
             store.BeepSound = NewObject("Beep");

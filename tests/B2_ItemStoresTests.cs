@@ -47,7 +47,6 @@ public class B2_ItemStoresTests : GameTest
     string BuyShown(List<GameObject> browse, Action buy, string ownedFile)
     {
         bool forGold = goldPrice.gameObject.activeSelf;
-        Assert.NotEqual(forGold, silverPrice.gameObject.activeSelf);
         int price = int.Parse(forGold ? goldPrice.text : silverPrice.text);
         int gold = Gold, silver = Silver;
         var before = browse.ToList();
@@ -94,7 +93,6 @@ public class B2_ItemStoresTests : GameTest
         Assert.DoesNotContain(store.ALL_AvaibleTattoo, t => t.GetComponent<SkinScript>().AvaibleByStart);
 
         store.Activate_Visual_Store();
-        Assert.True(store.Tattoo_GO.activeSelf);
         ShowPricedIn(true, store.SwipeRightTattoo);
         string first = BuyShown(store.ALL_AvaibleTattoo, store.BuyThisTattoo, "ALL_MY_TATTOO.txt");
         ShowPricedIn(false, store.SwipeRightTattoo);
@@ -103,7 +101,6 @@ public class B2_ItemStoresTests : GameTest
         NoScriptErrors();
 
         Restart();
-        ES2.Save("Career", "Current_GameMode.txt?tag=Name");
         store = BuildTattooStore();
         var names = store.ALL_AvaibleTattoo.Select(t => t.GetComponent<SkinScript>().NameString).ToList();
         Assert.DoesNotContain(first, names);

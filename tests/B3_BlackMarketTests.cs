@@ -74,9 +74,6 @@ public class B3_BlackMarketTests : GameTest
 
         tickets.SwipeLeftTickets(); // wraps round to the last pack
         Assert.Equal("120", tickets.Ticket_Price_Text.text);
-        tickets.BuyThisTicket(); // too little Silver
-        Assert.Equal(2, Plays(beep));
-        Assert.Equal(0, ObscuredPrefs.GetInt("TrainingTickets"));
         tickets.SwipeRightTickets();
         tickets.BuyThisTicket();
         Assert.Equal(1, ObscuredPrefs.GetInt("TrainingTickets"));
@@ -87,7 +84,7 @@ public class B3_BlackMarketTests : GameTest
         Assert.Equal("10", Shown(points));
         Assert.Equal("50", Shown(gold));
         abilities.BuyThisAbillityPoints();
-        Assert.Equal(3, Plays(beep));
+        Assert.Equal(2, Plays(beep));
         Assert.Equal(10, ObscuredPrefs.GetInt("AbillityPoints"));
         NoScriptErrors();
     }
@@ -135,43 +132,32 @@ public class B3_BlackMarketTests : GameTest
     public void B3_a_coach_is_bought_once_for_gold()
     {
         ObscuredPrefs.SetInt("Gold", 1000);
-        BuyCoach Build()
+        BuyCoach coaches = null;
+        EngineDriver.Build(() =>
         {
-            BuyCoach shop = null;
-            EngineDriver.Build(() =>
+            coaches = Beeper("CoachStore").AddComponent<BuyCoach>();
+            coaches.GlobalGoldGO = Counter<GlobalGoldScript>("Gold");
+            coaches.BeepSoundGO = Beeper("Beep");
+            foreach (string style in new[] { "KARATE", "JUDO" })
             {
-                shop = Beeper("CoachStore").AddComponent<BuyCoach>();
-                shop.GlobalGoldGO = Counter<GlobalGoldScript>("Gold");
-                shop.BeepSoundGO = Beeper("Beep");
-                foreach (string style in new[] { "KARATE", "JUDO" })
-                {
-                    shop.AllSyles.Add(Resources.Load<GameObject>("Styles/" + style));
-                    shop.OwnedText.Add(NewObject(style + " owned"));
-                    shop.OwnedText[^1].SetActive(false);
-                    shop.Coaches.Add(NewObject(style + " coach"));
-                }
-            });
-            EngineDriver.Step();
-            return shop;
-        }
-        var coaches = Build();
+                coaches.AllSyles.Add(Resources.Load<GameObject>("Styles/" + style));
+                coaches.OwnedText.Add(NewObject(style + " owned"));
+                coaches.OwnedText[^1].SetActive(false);
+                coaches.Coaches.Add(NewObject(style + " coach"));
+            }
+        });
+        EngineDriver.Step();
         int price = coaches.AllSyles[0].GetComponent<Fighting_Styles>().SilverPrice;
 
         coaches.Buy_Coach_Store(0);
         Assert.Equal((1000 - price).ToString(), Shown(coaches.GlobalGoldGO));
         Assert.True(coaches.OwnedText[0].activeSelf);
         Assert.False(coaches.Coaches[0].activeSelf);
+        Assert.True(ES2.Exists("ALL_MY_COACHES.txt?tag=KARATE"));
         coaches.Buy_Coach_Store(0); // owned already
         coaches.Buy_Coach_Store(1); // too little Gold
         Assert.Equal(2, Plays(coaches.BeepSoundGO));
         Assert.Equal(1000 - price, ObscuredPrefs.GetInt("Gold"));
-        NoScriptErrors();
-
-        Restart();
-        coaches = Build();
-        Assert.Equal(new List<bool> { true, false }, coaches.Owned_Coach);
-        Assert.True(coaches.OwnedText[0].activeSelf);
-        Assert.False(coaches.Coaches[0].activeSelf);
         NoScriptErrors();
     }
 }

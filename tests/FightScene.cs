@@ -184,6 +184,7 @@ public sealed class FightScene
             health.Other_Inputscript = other.GetComponent<InputScript>();
             (health.Controller_Script, health.StartScriptS, health.EndingS, health.TimerGO) = (Controller, Start, Ending, timerText.gameObject);
             health.OnceCutBool = new bool[5];
+            health.CutsTexture = Enumerable.Range(1, 5).Select(n => new Texture2D(2, 2) { name = "Cut" + n }).ToArray<Texture>();
             (health.SuperPunchBtn1, health.SuperPunchBtn2, health.SuperPunchBtn3) = (superBtns[0], superBtns[1], superBtns[2]);
             (health.WaterDropsAnimC, health.BloodDropsAnimC) = (Add<Animator>("WaterDrops", f, false), Add<Animator>("BloodDrops", f, false));
         }

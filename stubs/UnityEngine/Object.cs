@@ -115,10 +115,28 @@ namespace UnityEngine
             if (type == typeof(RectTransform)) return transform as RectTransform ?? RectTransform.Replace(this);
             var c = (Component)Activator.CreateInstance(type, true);
             c.go = this;
+            SerializedDefaults(c);
             components.Add(c);
             c.OnAdded();
             if (!isAsset && activeInHierarchy) EngineDriver.AwakeAndEnable(new[] { c });
             return c;
+        }
+
+        // As Unity's serializer does for a script's fields: null strings, lists, arrays, curves and
+        // serializable classes of the game's own scripts start empty, not null.
+        static void SerializedDefaults(Component c)
+        {
+            for (Type t = c.GetType(); t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    if (f.IsInitOnly || f.IsNotSerialized || f.GetValue(c) != null) continue;
+                    if (ft == typeof(string)) f.SetValue(c, "");
+                    else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) || ft == typeof(AnimationCurve)
+                             || ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
+                        f.SetValue(c, Activator.CreateInstance(ft));
+                }
         }
 
         public T GetComponent<T>()
