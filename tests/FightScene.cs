@@ -54,6 +54,15 @@ public sealed class FightScene
         EngineDriver.RunUntil(() => Touch.enabled, 5f);
     }
 
+    /// <summary>Puts a fighter's animator layers in the states they rest in between clips (attack 2, 3, hit 4, event 5,
+    /// block 6), as the controller's clips leave them: the AI attacks and blocks only from these.</summary>
+    public static void Stand(GameObject fighter)
+    {
+        var anim = fighter.GetComponent<Animator>();
+        (string, int)[] rest = { ("NoAttack", 2), ("New State", 3), ("NoPassiv", 4), ("New State", 5), ("NoBlock", 6) };
+        foreach (var (state, layer) in rest) anim.Play(state, layer);
+    }
+
     static GameObject Go(string name, GameObject parent = null, bool active = true)
     {
         var g = new GameObject(name);
@@ -131,7 +140,8 @@ public sealed class FightScene
         sounds.gameObject.AddComponent<AudioSource>();
         sounds.BoxingBellSound = new AudioClip { name = "BoxingBell" };
         sounds.RoundEndsTapping = new AudioClip { name = "RoundEndsTapping" };
-        Add<AudioSource>("Announcer").gameObject.AddComponent<Announcer>().WelcomeSound_Clip = new AudioClip { name = "Welcome" };
+        var announcer = Add<AudioSource>("Announcer").gameObject.AddComponent<Announcer>();
+        announcer.WelcomeSound_Clip = new AudioClip { name = "Welcome" };
         var ads = Add<MyBannerAds>("Commercial");
         ads.IngameBool = true;
         var mid = Add<MidPosition>("MidPosition");
@@ -194,6 +204,18 @@ public sealed class FightScene
         ai.MidPositionScript = mid;
         ai.AIMovement.AI_AnimC = anims[1];
         ai.AIMovement.OtherPlayer = Player1;
+
+        // the AI, health and the ground game (E4-E6)
+        (ai.touchscript, ai.JoyStickGO, ai.playerLookAtScript, ai.CamScript, ai.ControllerPlayer1, ai.MiniGameBorderScript) =
+            (Touch, joyStick, Player1.GetComponent<LookAtScript>(), camScript, Controller, miniGame);
+        ai.ClinchStayPos = Controller.ClinchStayPos = Go("ClinchStayPos").transform;
+        ai.AIMovement.RingMiddle = mid.transform; // the centre trigger stands in the ring's middle
+        (miniGame.GroundButtons, miniGame.MainCamScript) = (Go("GroundButtons"), camScript);
+        (miniGame.IntervallGet, miniGame.Interval, miniGame.HardTime) = (10f, 0.1f, 0.5f); // 10 taps fill the bar; it sinks every 0.1 s
+        var groundCam = Go("GroundCamPos"); // where the camera looks at the ground game from
+        (camScript.GroundCamPos, camScript.GroundCamPos_Cam_POS_Player_ON_Bottom, camScript.ArmBarPos_Cam_POS_Player_ON_Bottom) = (groundCam, groundCam, groundCam);
+        (camScript.Guitine_Cam_POS, camScript.Guitine_Cam_POS_Player_ON_Bottom) = (groundCam, groundCam);
+        (camScript.Knee_Bar_Cam_POS, camScript.Knee_Bar_Cam_POS_Player_ON_Bottom) = (groundCam, groundCam);
 
         GameObject Coach(int n) => Add<Animator>("Coach" + n).gameObject;
         // the parts SpawnScript hangs on the meshes' bones
@@ -295,5 +317,100 @@ public sealed class FightScene
         (arena.Cam_End_Big, arena.Cam_End_Gym, arena.Very_Last_Cam_Medium_ArenaGO) = (Cam("Cam_End_Big"), Cam("Cam_End_Gym"), Cam("VeryLastCamMedium"));
         (arena.SmalArena_CamGO, arena.MediumArena_CamGO, arena.Big_Arena_CamGO) = (Cam("SmalArenaCam"), Cam("MediumArenaCam"), Cam("BigArenaCam"));
         Start.FirstStartCam = skip.StartCam = arena.SmalArena_CamGO; // the scene's; Arena_Script sets the venue's
+
+        // the end (E7-E9): Ending's sounds, cameras and places, the win board, and the older KO replay of WinScript
+        Logic.AddComponent<AudioSource>();
+        (announcer.KO_Sound_Clip, announcer.TKO_Sound_Clip) = (new AudioClip { name = "KO" }, new AudioClip { name = "TKO" });
+        (announcer.Winner_By_Decission, announcer.Winner_By_Submission) = (new AudioClip { name = "Decision" }, new AudioClip { name = "Submission" });
+        (Ending.AnnouncerGO, Ending.UnityAdsGO, Ending.WinboardGO, Ending.LogoTransitionGO) = (announcer.gameObject, ads.gameObject, winBoard, logo);
+        (Ending.KO_Sound, Ending.KO_Sound2, Ending.EndingThemeSound) = (new AudioClip { name = "KO_Hit" }, new AudioClip { name = "KO_Hit2" }, new AudioClip { name = "EndingTheme" });
+        Ending.AmbientSoundGO = arena.AmbientSoundGO.gameObject;
+        Ending.AmbientSoundGO.AddComponent<PlaySingleAudio>();
+        Ending.EndingFlashingUI = Add<Animator>("EndingFlashingUI", null, false).gameObject;
+        Ending.SkipGO = Go("SkipEndingBtn", null, false);
+        (Ending.PosWinner, Ending.PosWinner1, Ending.PosLooser) = (Go("PosWinner"), Go("PosWinner1"), Go("PosLooser"));
+        Ending.ReplayCamsGOS = Go("ReplayCams");
+        (Ending.ReplayCamGO1_SubCam, Ending.ReplayCamGO2_SubCam, Ending.ReplayCamGO3_SubCam) = (Cam("ReplayCam1Sub"), Cam("ReplayCam2Sub"), Cam("ReplayCam3Sub"));
+        foreach (var cam in new[] { MainCamera, Ending.ReplayCamGO1, Ending.ReplayCamGO2, Ending.ReplayCamGO3, Ending.ReplayCamGO1_SubCam, Ending.ReplayCamGO2_SubCam, Ending.ReplayCamGO3_SubCam })
+            cam.AddComponent<ColorCorrectionCurves>().enabled = false;
+        foreach (var cam in new[] { Ending.ReplayCamGO1, Ending.ReplayCamGO2, Ending.ReplayCamGO3 })
+            cam.AddComponent<ReplayCams>().enabled = false;
+        (Ending.EndingCamArenaView, Ending.VeryLastCamAngle) = (arena.Cam_End_Big, Cam("VeryLastCam")); // the big arena's; Arena_Script sets the others'
+        Ending.BigCelebrationShow = new[] { Go("BigCelebration", null, false) };
+        Ending.BigCelebrationHide = new GameObject[0];
+        (Ending.BigCelebrationPosition, Ending.BigCelebration_130) = (Go("BigCelebrationPosition"), Go("BigCelebration130", null, false));
+        var nextRoundCam = Start.NextRoundCamGO.AddComponent<NextRoundCam>(); // its clip shows the win board
+        (nextRoundCam.GameLogicGo, nextRoundCam.WinBoardGO) = (Logic, winBoard);
+
+        var board = winBoard.GetComponent<WinBoard>();
+        winBoard.AddComponent<AudioSource>();
+        board.CashSound = new AudioClip { name = "Cash" };
+        (board.Player1, board.Player2, board.GameLogicGO, board.ControllerGO) = (Player1, Player2, Logic, Logic);
+        Text BoardText(string name, bool active = true) => Add<Text>(name, winBoard, active);
+        board.VictoryLooseText = BoardText("VictoryLoose", false);
+        (board.NamePlayer1, board.NamePlayer2) = (BoardText("NamePlayer1"), BoardText("NamePlayer2"));
+        (board.TotalPunchesPlayer1, board.TotalPunchesPlayer2, board.TotalPunchesStartedPlayer1, board.TotalPunchesStartedPlayer2) =
+            (BoardText("Punches1"), BoardText("Punches2"), BoardText("PunchesThrown1"), BoardText("PunchesThrown2"));
+        (board.PunchPercentagePlayer1, board.PunchPercentagePlayer2) = (BoardText("PunchAccuracy1"), BoardText("PunchAccuracy2"));
+        (board.TotalKicksPlayer1, board.TotalKicksPlayer2, board.TotalKicksStartedPlayer1, board.TotalKicksStartedPlayer2) =
+            (BoardText("Kicks1"), BoardText("Kicks2"), BoardText("KicksThrown1"), BoardText("KicksThrown2"));
+        (board.KicksPercentagePlayer1, board.KicksPercentagePlayer2) = (BoardText("KickAccuracy1"), BoardText("KickAccuracy2"));
+        (board.TotalStrikesPlayer1, board.TotalStrikesPlayer2, board.TotalStrikesStartedPlayer1, board.TotalStrikesStartedPlayer2) =
+            (BoardText("Strikes1"), BoardText("Strikes2"), BoardText("StrikesThrown1"), BoardText("StrikesThrown2"));
+        (board.TotalStrikesPercentagePlayer1, board.TotalStrikesPercentagePlayer2) = (BoardText("StrikeAccuracy1"), BoardText("StrikeAccuracy2"));
+        (board.TotalPointsText, board.TotalGoldText, board.GoldText) = (BoardText("TotalSilver"), BoardText("TotalGold", false), BoardText("Gold"));
+        (board.SuperiorBoost, board.GoldIcon) = (Go("SuperiorBoost", winBoard, false), Go("GoldIcon", winBoard, false));
+        (board.RematchGO, board.QuitGO, board.ChallengeBorderGO) = (Go("Rematch", winBoard, false), Add<LoadLevel>("Quit", winBoard, false).gameObject, Go("ChallengeBorder", winBoard, false));
+        (board.Player1Flag, board.Player2Flag) = (Spawn.Winboard_FlagPlayer1, Spawn.Winboard_FlagPlayer2);
+        (board.OldImage1, board.OldImage2) = (Add<Image>("OldImage1", winBoard), Add<Image>("OldImage2", winBoard));
+        board.MissionBorderGO = Go("MissionBorder", winBoard, false);
+        (board.GoldMIssionText, board.BoostMissionText, board.AbilityText) =
+            (Add<Text>("MissionGold", board.MissionBorderGO), Add<Text>("MissionBoosts", board.MissionBorderGO), Add<Text>("MissionAbility", board.MissionBorderGO));
+        board.Gold_Prices_Int.AddRange(new[] { 50, 200, 500, 1000, 2000, 3000, 4000, 6000, 8000, 10000, 15000 }); // per multiplayer event
+        board.Abillity_Int.AddRange(new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 12 });
+
+        var groundBtns = new[] { "1", "2", "3", "1_Passiv", "2_Passiv", "3_Passiv" }.Select(n => Go("SuperGroundBtn" + n, null, false)).ToArray();
+        for (int i = 0; i < 2; i++) // what Tackle.EndGround (called by Ending) uses
+        {
+            var tackle = fighters[i].GetComponent<Tackle>();
+            (tackle.Player1AnimC, tackle.Player2AnimC, tackle.CamScript, tackle.touchscript) = (anims[i], anims[1 - i], camScript, Touch);
+            (tackle.JoyStickGO, tackle.ControllerScript) = (joyStick, Controller);
+            tackle.GroundBarGO = fighters[i].GetComponent<HealthScript>().GroundBarImage.gameObject;
+            var health = fighters[i].GetComponent<HealthScript>();
+            (health.SuperGroundBtn1, health.SuperGroundBtn2, health.SuperGroundBtn3) = (groundBtns[0], groundBtns[1], groundBtns[2]);
+            (health.SuperGroundBtn1_Passiv, health.SuperGroundBtn2_Passiv, health.SuperGroundBtn3_Passiv) = (groundBtns[3], groundBtns[4], groundBtns[5]);
+        }
+
+        var win = Logic.AddComponent<WinScript>();
+        var replay = Logic.AddComponent<ReplayScript>();
+        (win.Player1, win.Player2, win.OldCarema, win.SoundGO, win.BigBorderGO) = (Player1, Player2, MainCamera, sounds.gameObject, Start.BigPlayerBorderGO);
+        (win.WinCamera1, win.WinCamera2, win.HidePlayerBorder) = (Cam("WinCamera1"), Cam("WinCamera2"), Start.BigPlayerBorderGO);
+        (win.ButtonsGO, win.ButtonsGO1, win.ButtonsGO2, win.ButtonsGO3) = (attackBtns, superBtns[0], superBtns[1], superBtns[2]);
+        (win.KOBarBorder1, win.KOBarBorder2, win.SuperPunchBorder) = (Go("KOBarBorder1"), Go("KOBarBorder2"), Go("SuperPunchBorder"));
+        (replay.MainCamGO, replay.ReplayCamGOs) = (MainCamera, new[] { Ending.ReplayCamGO1, Ending.ReplayCamGO2, Ending.ReplayCamGO3 });
+
+        // the ground game (E5, E6): the rest of what Tackle and HealthScript use
+        foreach (var btn in groundBtns) btn.AddComponent<Image>(); // the ground super buttons show their move
+        var (passivBar, activBar, groundSpot) = (Go("PassivGroundBar"), Go("ActivGroundBar"), Go("GroundSpot")); // the spot takedowns and submissions use
+        var subCam = Cam("SubCam", true); // the main camera's image effects, coloured while a fighter is hurt badly
+        subCam.AddComponent<ColorCorrectionCurves>().enabled = false;
+        for (int i = 0; i < 2; i++)
+        {
+            var tackle = fighters[i].GetComponent<Tackle>();
+            (tackle.Player1GO, tackle.Player2GO, tackle.CornerMiniGame, tackle.AllButtonsGO) = (Player1, Player2, miniGame.gameObject, attackBtns);
+            (tackle.Passiv_Ground_Bar, tackle.Activ_Ground_Bar) = (passivBar, activBar);
+            (tackle.EndGroundPosIdleGround, tackle.TackleFinalPos) = (groundSpot.transform, groundSpot.transform);
+            (tackle.GroundArmbarPos, tackle.GuitineStartPos, tackle.KneeBar_Start_Pos) = (groundSpot, groundSpot, groundSpot);
+            (tackle.SuperBunchBtn1, tackle.SuperBunchBtn2, tackle.SuperBunchBtn3) = (groundBtns[0], groundBtns[1], groundBtns[2]);
+            (tackle.SuperPassivBtn1, tackle.SuperPassivBtn2, tackle.SuperPassivBtn3) = (groundBtns[3], groundBtns[4], groundBtns[5]);
+            (tackle.Player1AudioSource, tackle.Player2AudioSource) = (fighters[i].GetComponent<AudioSource>(), fighters[1 - i].GetComponent<AudioSource>());
+            var health = fighters[i].GetComponent<HealthScript>();
+            (health.MiniGameBarBorderGO, health.ParticleSoundGO, health.SubCamGO) = (miniGame.gameObject, fighters[i].GetComponent<AudioSource>(), subCam);
+            health.CriticalSoundGO = Add<AudioSource>("CriticalSound", fighters[i]).gameObject;
+            health.CriticalSoundGO.AddComponent<PlaySingleAudio>();
+            health.BodyImage.gameObject.AddComponent<Animator>().enabled = false; // the body icon flashes while the fighter is hurt badly
+            health.Elbow_Images.Add(Sprite.Create(new Texture2D(2, 2) { name = "Elbow" }, new Rect(0f, 0f, 2f, 2f), Vector2.zero));
+            health.Hammer_Images.Add(Sprite.Create(new Texture2D(2, 2) { name = "Hammer" }, new Rect(0f, 0f, 2f, 2f), Vector2.zero));
+        }
     }
 }

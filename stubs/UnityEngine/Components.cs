@@ -98,6 +98,8 @@ namespace UnityEngine
     {
         Dictionary<string, object> parameters = new Dictionary<string, object>();
         Dictionary<int, float> layerWeights = new Dictionary<int, float>();
+        Dictionary<int, string> layerStates = new Dictionary<int, string>();
+        Dictionary<string, int> stateLayers = new Dictionary<string, int>();
         string state = "";
 
         public float speed { get; set; } = 1f;
@@ -117,10 +119,16 @@ namespace UnityEngine
         public void ResetTrigger(string name) => parameters.Remove(name);
         public bool IsTriggerSet(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
 
-        /// <summary>The state last played; nothing moves between states by itself.</summary>
-        public void Play(string stateName) => state = stateName;
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(state);
-        public void Rebind() => state = "";
+        /// <summary>The state last played; nothing moves between states by itself. Unity's layer -1 plays the state on
+        /// the layer that has it: here the layer it was last played on, else it stands for every layer not played on.</summary>
+        public void Play(string stateName, int layer = -1)
+        {
+            if (layer < 0 && !stateLayers.TryGetValue(stateName, out layer)) state = stateName;
+            else layerStates[stateLayers[stateName] = layer] = stateName;
+        }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
+            new AnimatorStateInfo(layerStates.TryGetValue(layerIndex, out var s) ? s : state);
+        public void Rebind() { state = ""; layerStates.Clear(); }
         public void SetLayerWeight(int layerIndex, float weight) => layerWeights[layerIndex] = weight;
         public void SetLookAtWeight(float weight) { }
         public void SetLookAtWeight(float weight, float bodyWeight, float headWeight, float eyesWeight, float clampWeight) { }
@@ -130,6 +138,8 @@ namespace UnityEngine
         {
             parameters = new Dictionary<string, object>(parameters);
             layerWeights = new Dictionary<int, float>(layerWeights);
+            layerStates = new Dictionary<int, string>(layerStates);
+            stateLayers = new Dictionary<string, int>(stateLayers);
         }
     }
 

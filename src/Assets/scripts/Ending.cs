@@ -767,7 +767,7 @@ public class Ending : MonoBehaviour {
 				case "LW_Tournament":
 						if (Player1WinsBool && ES2.Exists ("Tournament_Stage_LW.txt?tag=Stage")) {
 								YourStageInt = ES2.Load<int> ("Tournament_Stage_LW.txt?tag=Stage");
-								if (ObscuredPrefs.GetInt ("My_Slected_Opponent_Stage") == YourStageInt) {
+								if (ObscuredPrefs.GetInt ("My_Slected_Opponent_Stage_Tournament") == YourStageInt) {
 										YourStageInt += 1;
 										if (YourStageInt >= 3) {
 												LastCamGO.GetComponent<Animator> ().Play ("BigCelebrationCam");
