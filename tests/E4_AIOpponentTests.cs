@@ -6,6 +6,7 @@ using Xunit;
 /// <summary>E4: AICombat attacks and blocks, AIMovement steps, MidPosition counts the fighters in the centre.</summary>
 public class E4_AIOpponentTests : GameTest
 {
+    // where the step clips' root motion would have taken the AI: nothing moves by itself here
     static void Place(FightScene fight, float distance) => fight.Player2.transform.position = fight.Player1.transform.position + new Vector3(distance, 0f, 0f);
 
     [Fact]
@@ -17,19 +18,20 @@ public class E4_AIOpponentTests : GameTest
         var red = fight.Player2.GetComponent<Animator>();
         Collider body1 = fight.Player1.GetComponent<Collider>(), body2 = fight.Player2.GetComponent<Collider>();
 
-        // the physics: both fighters' capsules enter the centre's trigger; one leaves and comes back
+        // the physics: both fighters' capsules enter the centre's trigger (a second report counts once); one leaves
         var mid = ai.MidPositionScript;
-        EngineDriver.Send(mid.gameObject, "OnTriggerEnter", body1);
-        EngineDriver.Send(mid.gameObject, "OnTriggerEnter", body2);
-        EngineDriver.Send(mid.gameObject, "OnTriggerEnter", body2);
+        foreach (var body in new[] { body1, body2, body2 }) EngineDriver.Send(mid.gameObject, "OnTriggerEnter", body);
         Assert.Equal(2, mid.PlayersInTheRing);
         EngineDriver.Send(mid.gameObject, "OnTriggerExit", body1);
         Assert.Equal(1, mid.PlayersInTheRing);
         Assert.False(mid.Player1InsideBool);
-        EngineDriver.Send(mid.gameObject, "OnTriggerEnter", body1);
+        EngineDriver.RunFor(1f); // StartScript empties the trigger every second; the physics reports who is inside again
+        Assert.Equal(0, mid.PlayersInTheRing);
+        foreach (var body in new[] { body1, body2 }) EngineDriver.Send(mid.gameObject, "OnTriggerEnter", body);
         Assert.Equal(2, mid.PlayersInTheRing);
 
-        // 1 m apart, both between clips: within three seconds the AI throws punches of more than one kind
+        // 1 m apart, both between clips (Animator.Play: the layers' resting states): within three seconds the AI
+        // throws punches of more than one kind
         Place(fight, 1f);
         FightScene.Stand(fight.Player1);
         FightScene.Stand(fight.Player2);
@@ -66,17 +68,18 @@ public class E4_AIOpponentTests : GameTest
         Assert.True(EngineDriver.RunUntil(() => !red.GetBool("BlockUp"), 1.3f));
         Assert.Equal(0, red.GetInteger("Attack"));
 
-        // 2.2 m away: fresh, it steps in; out of breath after seven punches' clips, it backs off and throws nothing
+        // 2.2 m away and fresh, it steps in; 1 m away but out of breath after seven punches' clips, it backs off
+        // and, under 20 energy, throws nothing
         Place(fight, 2.2f);
-        Assert.True(EngineDriver.RunUntil(() => red.GetBool("StepForward"), 1f));
+        EngineDriver.RunFor(1f); // the combo it may have begun is over: its follow-ups need it within 1.95 m
+        Assert.True(red.GetBool("StepForward"));
+        Place(fight, 1f);
         for (int i = 0; i < 7; i++) EngineDriver.Send(fight.Player2, "AttackFunction", 1);
         EngineDriver.Send(fight.Player2, "EndOfAttack");
         Assert.Equal(0f, fight.Player2.GetComponent<HealthScript>().energy);
-        Assert.True(EngineDriver.RunUntil(() => red.GetBool("BigStepBackward"), 0.5f));
+        EngineDriver.RunFor(0.5f);
+        Assert.True(red.GetBool("BigStepBackward") && ai.gotoncebelow20);
         Assert.False(red.GetBool("StepForward"));
-        Place(fight, 1f);
-        EngineDriver.Step(10);
-        Assert.True(ai.gotoncebelow20); // in reach, but under 20 energy it does not attack
         Assert.Equal(0, red.GetInteger("Attack"));
         NoScriptErrors();
     }
@@ -101,6 +104,32 @@ public class E4_AIOpponentTests : GameTest
         }
         Assert.True(cuts.Count >= 3);
         Assert.Contains(cuts, c => c > 0f && c < 1f); // Random.Range(0, 100) / 100f, not the integer division's 0
+        NoScriptErrors();
+    }
+
+    [Fact]
+    public void E4_once_a_fight_the_AI_rages_faster_and_fresher_for_a_few_seconds()
+    {
+        var fight = FightScene.QuickFight();
+        fight.SkipToTheFight();
+        var rage = GameObject.Find("RageRed").GetComponent<RandomRage>();
+        rage.RandomRangePercentage = 100f; // sure to rage at its first chance
+        Animator blue = fight.Player1.GetComponent<Animator>(), red = fight.Player2.GetComponent<Animator>();
+        var redHealth = fight.Player2.GetComponent<HealthScript>();
+        float blueSpeed = blue.GetFloat("Speed"), redSpeed = red.GetFloat("Speed");
+        EngineDriver.RunUntil(() => rage.RandomTimer > rage.Interval - 0.1f, rage.Interval);
+        for (int i = 0; i < 7; i++) EngineDriver.Send(fight.Player2, "AttackFunction", 1); // seven punches' clips: out of breath
+
+        Assert.True(EngineDriver.RunUntil(() => rage.RageBool, 0.2f));
+        Assert.True(rage.RageImgPlayer.activeSelf);
+        Assert.Equal(redHealth.StartEnergy, redHealth.energy);
+        Assert.Equal(redSpeed * 1.15f, red.GetFloat("Speed"), 3);
+        Assert.Equal(blueSpeed * 0.9f, blue.GetFloat("Speed"), 3);
+
+        EngineDriver.RunFor(9f); // it lasts 8.75 s
+        Assert.False(rage.RageBool || rage.RageImgPlayer.activeSelf);
+        EngineDriver.RunFor(rage.Interval * 2f);
+        Assert.False(rage.RageBool); // once a fight
         NoScriptErrors();
     }
 }

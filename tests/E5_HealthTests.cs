@@ -19,7 +19,7 @@ public class E5_HealthTests : GameTest
     {
         var fight = FightScene.QuickFight();
         fight.SkipToTheFight();
-        FightScene.Stand(fight.Player1);
+        FightScene.Stand(fight.Player1); // Animator.Play: both between clips, as the clips leave their layers
         FightScene.Stand(fight.Player2);
         return fight;
     }
@@ -39,7 +39,7 @@ public class E5_HealthTests : GameTest
         Assert.Equal(blue.StartEnergy - 19f, blue.energy, 2); // the punch cost 10 stamina, x 1.9 for the player
 
         // player 1's next jab clip makes the AI guard (HeadBlockBool); two blocked punches break the guard, the third lands
-        fight.Player2.GetComponent<AICombat>().Blockchance = 100;
+        fight.Player2.GetComponent<AICombat>().Blockchance = 100; // an opponent who always guards
         EngineDriver.Send(fight.Player1, "HeadBlockBool");
         Assert.True(redAnim.GetBool("BlockUp"));
         float guarded = red.life;

@@ -8,14 +8,20 @@ public class E6_GroundGameTests : GameTest
     {
         var fight = FightScene.QuickFight();
         fight.SkipToTheFight();
-        FightScene.Stand(fight.Player1);
-        FightScene.Stand(fight.Player2);
         fight.Player2.transform.position = fight.Player1.transform.position + new Vector3(1f, 0f, 0f);
         EngineDriver.Step(3);
         return fight;
     }
 
     static CornerMiniGame MiniGame(FightScene fight) => fight.Player1.GetComponent<Tackle>().CornerMiniGame.GetComponent<CornerMiniGame>();
+
+    // StartScript empties the centre's trigger every second; the physics then reports both fighters inside it again
+    static void InTheCentre(FightScene fight)
+    {
+        var centre = fight.Player2.GetComponent<AICombat>().MidPositionScript.gameObject;
+        EngineDriver.Send(centre, "OnTriggerEnter", fight.Player1.GetComponent<Collider>());
+        EngineDriver.Send(centre, "OnTriggerEnter", fight.Player2.GetComponent<Collider>());
+    }
 
     static void Tap(CornerMiniGame miniGame, int times)
     {
@@ -63,11 +69,12 @@ public class E6_GroundGameTests : GameTest
         Assert.True(fight.Player1.GetComponent<Animator>().IsTriggerSet("SlamAttacker") && fight.Player2.GetComponent<Animator>().IsTriggerSet("SlamDefender"));
         Assert.True(miniGame.gameObject.activeSelf && miniGame.PlayerTackleDown);
         Assert.False(fight.Touch.enabled || fight.Controller.JoyStickGO.activeSelf || input.SuperPunchBtn1.activeSelf);
-        Tap(miniGame, 11); // ten taps fill the bar: the takedown goes through
+        EngineDriver.Send(fight.Player1, "RejectTacle"); // the slam clip holds at the grip
+        Tap(miniGame, 11); // ten quick taps fill the bar: the takedown goes through
         Assert.False(miniGame.gameObject.activeSelf);
         Assert.True(tackle.GroundBarGO.activeSelf);
 
-        EngineDriver.Send(fight.Player1, "TakeDownDamage", 0);
+        EngineDriver.Send(fight.Player1, "TakeDownDamage", 0); // the slam clip lands
         EngineDriver.Send(fight.Player1, "ActivateGroundLogic");
         Assert.Equal(full - (tackle.TakeDownDamageF[0] * red.DefenceValue + 3f), red.life, 1);
         Assert.True(ai.GroundBool2 && tackle.Activ_Ground_Bar.activeSelf);
@@ -134,9 +141,7 @@ public class E6_GroundGameTests : GameTest
         var miniGame = MiniGame(fight);
         ai.GroundTakeDowns(); // what AICombat's Update decides once the fight has gone on
         Assert.False(ai.GroundBool2); // nobody has entered the centre's trigger yet
-        EngineDriver.Send(ai.MidPositionScript.gameObject, "OnTriggerEnter", fight.Player1.GetComponent<Collider>());
-        EngineDriver.Send(ai.MidPositionScript.gameObject, "OnTriggerEnter", fight.Player2.GetComponent<Collider>());
-
+        InTheCentre(fight);
         ai.GroundTakeDowns();
         Assert.True(ai.GroundBool2 && miniGame.AI_TackleDownBool && miniGame.gameObject.activeSelf);
         Assert.False(fight.Touch.enabled);
@@ -145,8 +150,12 @@ public class E6_GroundGameTests : GameTest
         Assert.False(miniGame.gameObject.activeSelf);
         Assert.True(EngineDriver.RunUntil(() => fight.Touch.enabled, 1.5f)); // back on their feet
         Assert.False(ai.GroundBool2);
+        InTheCentre(fight);
+        ai.GroundTakeDowns();
+        Assert.False(miniGame.AI_TackleDownBool); // no new takedown until 1.5 s after the first one ended
 
-        EngineDriver.RunFor(1.5f); // no new takedown until 1.5 s after getting up
+        EngineDriver.RunFor(1.5f);
+        InTheCentre(fight);
         ai.GroundTakeDowns();
         Assert.True(miniGame.AI_TackleDownBool);
         EngineDriver.RunFor(2.6f); // no taps

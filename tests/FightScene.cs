@@ -389,7 +389,7 @@ public sealed class FightScene
         (win.KOBarBorder1, win.KOBarBorder2, win.SuperPunchBorder) = (Go("KOBarBorder1"), Go("KOBarBorder2"), Go("SuperPunchBorder"));
         (replay.MainCamGO, replay.ReplayCamGOs) = (MainCamera, new[] { Ending.ReplayCamGO1, Ending.ReplayCamGO2, Ending.ReplayCamGO3 });
 
-        // the ground game (E5, E6): the rest of what Tackle and HealthScript use
+        // the AI, health and the ground game (E4-E6): the rest of what Tackle, HealthScript, Idle_Generator and RandomRage use
         foreach (var btn in groundBtns) btn.AddComponent<Image>(); // the ground super buttons show their move
         var (passivBar, activBar, groundSpot) = (Go("PassivGroundBar"), Go("ActivGroundBar"), Go("GroundSpot")); // the spot takedowns and submissions use
         var subCam = Cam("SubCam", true); // the main camera's image effects, coloured while a fighter is hurt badly
@@ -411,6 +411,15 @@ public sealed class FightScene
             health.BodyImage.gameObject.AddComponent<Animator>().enabled = false; // the body icon flashes while the fighter is hurt badly
             health.Elbow_Images.Add(Sprite.Create(new Texture2D(2, 2) { name = "Elbow" }, new Rect(0f, 0f, 2f, 2f), Vector2.zero));
             health.Hammer_Images.Add(Sprite.Create(new Texture2D(2, 2) { name = "Hammer" }, new Rect(0f, 0f, 2f, 2f), Vector2.zero));
+            fighters[i].AddComponent<Idle_Generator>(); // now and then a random idle, when out of reach
+            anims[i].SetFloat("Speed", 1f); // the controller's default, until StartScript sets the fighter's own
+        }
+        foreach (bool red in new[] { false, true }) // each corner's rage: by chance, once a fight
+        {
+            var rage = Add<AudioSource>(red ? "RageRed" : "RageBlue").gameObject.AddComponent<RandomRage>();
+            (rage.AIBool, rage.Player1, rage.Player2, rage.MainCamGO, rage.SoundsGO) = (red, Player1, Player2, MainCamera, rage.gameObject);
+            (rage.Interval, rage.RandomRangePercentage, rage.RageSound) = (10f, 10f, new AudioClip { name = "Rage" }); // a 10% chance every 10 s
+            (rage.RageImgPlayer, rage.RageBGImage) = (Go("RageImage", rage.gameObject, false), Add<Animator>("RageBackground", rage.gameObject, false).gameObject);
         }
     }
 }
