@@ -2,6 +2,7 @@
 // persistentDataPath at a save folder, builds the menu's objects with the game's real scripts (the
 // first-run set-up and the currency counters), runs a few seconds of frames, then prints the log and the
 // texts the scripts show. Scenes are not written: only the objects the started scripts use are made.
+// With --online it also starts the game-server stand-in on this machine and the menu's cloud backup (UploadDB).
 using System;
 using System.IO;
 using UnityEngine;
@@ -9,8 +10,11 @@ using UnityEngine.UI;
 
 static class Program
 {
-    static int Main()
+    static int Main(string[] args)
     {
+        bool online = Array.IndexOf(args, "--online") >= 0;
+        using var server = new StandIns.GameServer.GameServer();
+        if (online) Environment.SetEnvironmentVariable("MMA_SERVER_URL", server.Start());
         string save = Environment.GetEnvironmentVariable("MMA_PERSISTENT_DATA_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "save");
         EngineDriver.EchoLog = true;
         EngineDriver.Reset(save);
@@ -30,6 +34,12 @@ static class Program
             silver.gameObject.AddComponent<GlobalExpScript>();
             points = Label("AbillityPoints");
             points.gameObject.AddComponent<GlobalAbillityPoints>();
+            if (!online) return;
+            var backup = new GameObject("UploadDB").AddComponent<UploadDB>();
+            backup.PlayerPrefStrings = new System.Collections.Generic.List<string> { "Gold", "Silver", "AbillityPoints" };
+            backup.SyncGO = new GameObject("Sync");
+            backup.FirstTimeGO = new GameObject("FirstTime");
+            backup.FirstTimeGO.SetActive(false);
         });
         EngineDriver.RunFor(3f);
 
@@ -37,6 +47,7 @@ static class Program
         Console.WriteLine("Gold: " + gold.text);
         Console.WriteLine("Silver: " + silver.text);
         Console.WriteLine("Ability points: " + points.text);
+        if (online) Console.WriteLine("Cloud backup: " + (server.HasDevice(Environment.GetEnvironmentVariable("MMA_DEVICE_ID") ?? "standin-device") ? "device registered" : "not registered"));
         return EngineDriver.Exceptions.Count == 0 ? 0 : 1;
     }
 
