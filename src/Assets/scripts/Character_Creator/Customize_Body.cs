@@ -11,33 +11,27 @@ public class Customize_Body : MonoBehaviour {
 
 	public SkinnedMeshRenderer PlayerMesh;
 
-	private string Fighter_File_Name;
-
 	void Start(){
 		RefreshAll ();
 	}
 
 	public void RefreshAll(){
-		int FighterIndex = ObscuredPrefs.GetInt ("Current_Custom_Fighter");
+		string SaveFileName = Current_SaveFileName (MultiplayerBool);
+		if (SaveFileName != null) {
+			LoadMySavedPlayer (SaveFileName);
+		}
+	}
 
-		if (!MultiplayerBool) {
-			if (FighterIndex == 0) {
-				Fighter_File_Name = "My_LW_Fighter";
-				LoadMySavedPlayer ("My_LW_Fighter");
-			}
-
-			if (FighterIndex == 1) {
-				Fighter_File_Name = "My_MW_Fighter";
-				LoadMySavedPlayer ("My_MW_Fighter");
-			}
-
-			if (FighterIndex == 2) {
-				Fighter_File_Name = "My_HW_Fighter";
-				LoadMySavedPlayer ("My_HW_Fighter");
-			}
-		} else {
-			Fighter_File_Name = "My_Multiplayer_Fighter";
-			LoadMySavedPlayer ("My_Multiplayer_Fighter");
+	//the save file of the custom fighter the creator shows (Current_Custom_Fighter 0/1/2), or the multiplayer fighter
+	public static string Current_SaveFileName(bool Multiplayer){
+		if (Multiplayer) {
+			return "My_Multiplayer_Fighter";
+		}
+		switch (ObscuredPrefs.GetInt ("Current_Custom_Fighter")) {
+		case 0: return "My_LW_Fighter";
+		case 1: return "My_MW_Fighter";
+		case 2: return "My_HW_Fighter";
+		default: return null;
 		}
 	}
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 public class PlayerInfoScript : MonoBehaviour {
 	public bool MultiplayerBool = false;
@@ -17,33 +16,14 @@ public class PlayerInfoScript : MonoBehaviour {
 	public Text StaminaText;
 	public Text DefenseText;
 
-	private string Fighter_File_Name;
-
 	void Start(){
 		RefreshAll ();
 	}
 
 	public void RefreshAll(){
-		int FighterIndex = ObscuredPrefs.GetInt ("Current_Custom_Fighter");
-
-		if (!MultiplayerBool) {
-			if (FighterIndex == 0) {
-				Fighter_File_Name = "My_LW_Fighter";
-				LoadMySavedPlayer ("My_LW_Fighter");
-			}
-
-			if (FighterIndex == 1) {
-				Fighter_File_Name = "My_MW_Fighter";
-				LoadMySavedPlayer ("My_MW_Fighter");
-			}
-
-			if (FighterIndex == 2) {
-				Fighter_File_Name = "My_HW_Fighter";
-				LoadMySavedPlayer ("My_HW_Fighter");
-			}
-		} else {
-			Fighter_File_Name = "My_Multiplayer_Fighter";
-			LoadMySavedPlayer ("My_Multiplayer_Fighter");
+		string SaveFileName = Customize_Body.Current_SaveFileName (MultiplayerBool);
+		if (SaveFileName != null) {
+			LoadMySavedPlayer (SaveFileName);
 		}
 	}
 
