@@ -13,6 +13,8 @@ public class E3_ControlsTests : GameTest
         EngineDriver.Step();
     }
 
+    static Touch Finger(int id, TouchPhase phase, float x, float y) => new Touch { fingerId = id, phase = phase, position = new Vector2(x, y) };
+
     // what the punch's clip and the physics send: the clip arms the fist, the fist reaches the other body
     static void Land(FightScene fight, int attack, HitScript fist)
     {
@@ -21,7 +23,7 @@ public class E3_ControlsTests : GameTest
     }
 
     [Fact]
-    public void E3_a_tap_is_a_head_jab_and_a_swipe_a_hook_and_each_lowers_the_opponents_health()
+    public void E3_a_tap_is_a_head_jab_and_a_swipe_a_hook_as_the_joystick_finger_lifts_and_each_lowers_the_opponents_health()
     {
         var fight = FightScene.QuickFight();
         fight.SkipToTheFight();
@@ -38,7 +40,13 @@ public class E3_ControlsTests : GameTest
         Assert.True(afterJab < full);
         Assert.Equal(afterJab.ToString("0."), other.LifeText.text);
 
-        Touch(800, 800, 1100, 820);
+        // the swipe begins beside the joystick's finger, which lifts; Input then lists the swipe first, then alone
+        Input.SetTouches(Finger(0, TouchPhase.Began, 300, 300), Finger(1, TouchPhase.Began, 800, 800));
+        EngineDriver.Step();
+        Input.SetTouches(Finger(0, TouchPhase.Ended, 300, 300), Finger(1, TouchPhase.Moved, 1000, 810));
+        EngineDriver.Step();
+        Input.SetTouches(Finger(1, TouchPhase.Ended, 1100, 820));
+        EngineDriver.Step();
         Assert.Equal(5, anim.GetInteger("Attack")); // the hook, with the right after a left
         Land(fight, 5, input.MyRightHand);
         Assert.True(other.life < afterJab);
@@ -76,6 +84,22 @@ public class E3_ControlsTests : GameTest
         Assert.True(fight.Controller.MyHealthScript.energy < 30f); // out of breath
         Touch(960, 800, 960, 800);
         Assert.Equal(0, anim.GetInteger("Attack"));
+        NoScriptErrors();
+    }
+
+    [Fact]
+    public void E3_with_the_dodge_button_pressed_the_player_dodges_the_AIs_jab()
+    {
+        var fight = FightScene.QuickFight();
+        fight.SkipToTheFight();
+        fight.Player2.transform.position = fight.Player1.transform.position + new Vector3(1f, 0f, 0f);
+        EngineDriver.Step(3); // LookAtScript measures the distance
+        FightScene.Stand(fight.Player1);
+        var blue = fight.Player1.GetComponent<Animator>();
+
+        fight.Controller.DodgeActiv(); // the dodge button
+        EngineDriver.Send(fight.Player2, "SendDodge", 2); // the AI's jab clip
+        Assert.Equal(2, blue.GetInteger("DodgeInt"));
         NoScriptErrors();
     }
 }

@@ -69,6 +69,7 @@ namespace UnityEngine
 
     public struct Touch
     {
+        public int fingerId { get; set; }
         public TouchPhase phase { get; set; }
         public Vector2 position { get; set; }
     }

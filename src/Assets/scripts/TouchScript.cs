@@ -35,24 +35,28 @@ public class TouchScript : MonoBehaviour {
 
 	void Update ()
 	{
-		for (int i = 0; i < Input.touchCount && i < AttackTouchBool.Length; ++i) {
+		for (int i = 0; i < Input.touchCount; ++i) {
 			Touch touch = Input.GetTouch (i);
+			int id = touch.fingerId; //Input lists the touches anew each frame: a finger keeps its id
+			if (id >= AttackTouchBool.Length) {
+				continue;
+			}
 
 			if (touch.phase == TouchPhase.Began) {
-				StartVector2 [i] = touch.position;
-				EndVector2 [i] = touch.position;
-				AttackTouchBool [i] = !OnJoyStick (touch.position);
+				StartVector2 [id] = touch.position;
+				EndVector2 [id] = touch.position;
+				AttackTouchBool [id] = !OnJoyStick (touch.position);
 			}
 
 			if (touch.phase == TouchPhase.Moved) {
-				EndVector2 [i] = touch.position;
+				EndVector2 [id] = touch.position;
 			}
 
 			if (touch.phase == TouchPhase.Ended) {
-				EndVector2 [i] = touch.position;
-				if (AttackTouchBool [i]) {
-					AttackTouchBool [i] = false;
-					Attack (StartVector2 [i], EndVector2 [i]);
+				EndVector2 [id] = touch.position;
+				if (AttackTouchBool [id]) {
+					AttackTouchBool [id] = false;
+					Attack (StartVector2 [id], EndVector2 [id]);
 				}
 			}
 		}

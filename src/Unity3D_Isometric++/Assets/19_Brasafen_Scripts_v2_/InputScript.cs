@@ -51,7 +51,6 @@ public class InputScript : MonoBehaviour {
         float D_InfoF = UnityEngine.Random.Range(0, 10000);
         D_InfoF = D_InfoF / 100;
 
-        if (AI_Bool == false)
         {
             if (OtherPlayerAnimC.gameObject.GetComponent<InputScript>().DodgeChance > D_InfoF)
             {
