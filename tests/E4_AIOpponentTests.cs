@@ -128,6 +128,7 @@ public class E4_AIOpponentTests : GameTest
 
         EngineDriver.RunFor(9f); // it lasts 8.75 s
         Assert.False(rage.RageBool || rage.RageImgPlayer.activeSelf);
+        Assert.Equal((blueSpeed, redSpeed), (blue.GetFloat("Speed"), red.GetFloat("Speed"))); // each back at its own speed
         EngineDriver.RunFor(rage.Interval * 2f);
         Assert.False(rage.RageBool); // once a fight
         NoScriptErrors();

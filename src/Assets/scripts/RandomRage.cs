@@ -38,8 +38,6 @@ public class RandomRage : MonoBehaviour {
 	{
 		StartEnergyRegen = Player1.GetComponent<HealthScript> ().energyRegen2;
 
-		BaseSpeedP1 = Player1.GetComponent<Animator> ().GetFloat ("Speed");
-		BaseSpeedP2 = Player2.GetComponent<Animator> ().GetFloat ("Speed");
 	
 	}
 
@@ -52,6 +50,8 @@ public class RandomRage : MonoBehaviour {
 	
 	void MoreDamage ()
 	{
+		BaseSpeedP1 = Player1.GetComponent<Animator> ().GetFloat ("Speed");
+		BaseSpeedP2 = Player2.GetComponent<Animator> ().GetFloat ("Speed");
 		if (!AIBool) {
 
 						RageImgPlayer.SetActive (true);
