@@ -17,6 +17,29 @@ static class FightEnd
         EngineDriver.Send(fist.gameObject, "OnTriggerEnter", body.GetComponent<Collider>());
     }
 
+    /// <summary>Player 1 takes the other down and makes him, 1 health left, tap out: what the buttons, the clips and the mini-game send.</summary>
+    public static void Submission(FightScene fight)
+    {
+        fight.Player2.transform.position = fight.Player1.transform.position + new Vector3(1f, 0f, 0f);
+        EngineDriver.Step(3);
+        var input = fight.Player1.GetComponent<InputScript>();
+        var miniGame = fight.Player1.GetComponent<Tackle>().CornerMiniGame.GetComponent<CornerMiniGame>();
+        input.SuperBtn1Int = 3; // the takedown button
+        input.SuperBtn1();
+        EngineDriver.Send(fight.Player1, "RejectTacle");
+        for (int i = 0; i < 11; i++) miniGame.ButtonPushEnergy();
+        EngineDriver.Send(fight.Player1, "TakeDownDamage", 0);
+        EngineDriver.Send(fight.Player1, "ActivateGroundLogic");
+        fight.Player2.GetComponent<HealthScript>().life = 1f;
+        fight.Player1.GetComponent<Tackle>().RandomSubmission();
+        Assert.True(EngineDriver.RunUntil(() => miniGame.Player1_DMG_MiniGame, 3.1f));
+        for (int i = 0; i < 150 && !fight.Ending.WinnerBySubmission; i++)
+        {
+            miniGame.ButtonPushEnergy();
+            EngineDriver.Step();
+        }
+    }
+
     /// <summary>The last second of the third round, with the first two rounds' points already counted.</summary>
     public static void LastSecond(FightScene fight, int bluePoints, int redPoints)
     {

@@ -79,6 +79,13 @@ public class E8_ResultsTests : GameTest
         Assert.False(ES2.Exists("Challenge_Stage_LW.txt?tag=Stage"));
         Assert.False(ES2.Exists("MY_Challange_Lightweight.txt?tag=Name"));
         NoScriptErrors();
+
+        Restart();
+        fight = Fight("QuickFight"); // a second loss of the fighter's
+        FightEnd.KnockOut(fight, blueWins: false);
+        FightEnd.RunToTheWinBoard(fight);
+        Assert.Equal(2, ES2.Load<int>("LOOSESMy_LW_Fighter"));
+        NoScriptErrors();
     }
 
     [Fact]
@@ -119,6 +126,7 @@ public class E8_ResultsTests : GameTest
         Assert.Equal("62", board.TotalGoldText.text);
         Assert.Equal(1, ObscuredPrefs.GetInt("Complete_Tournamnet_LW"));
         Assert.False(ES2.Exists("Tournament_Stage_LW.txt?tag=Stage") || ES2.Exists("MY_Tournament_Lightweight.txt?tag=Name"));
+        Assert.Equal(2, ES2.Load<int>("WINSMy_LW_Fighter")); // the fighter's two wins
         NoScriptErrors();
     }
 

@@ -43,11 +43,11 @@ public class E9_MissionsTests : GameTest
 
     static Text RowText(Transform row, string part) => row.FindDeepChild(part).GetComponent<Text>();
 
-    static WinBoard QuickKO()
+    static WinBoard QuickKO(bool blueWins = true)
     {
         var fight = FightScene.QuickFight();
         fight.SkipToTheFight();
-        FightEnd.KnockOut(fight);
+        FightEnd.KnockOut(fight, blueWins);
         Assert.True(EngineDriver.RunUntil(() => fight.Ending.WinboardGO.activeSelf, 40f));
         EngineDriver.Step(); // the board starts
         return fight.Ending.WinboardGO.GetComponent<WinBoard>();
@@ -66,7 +66,12 @@ public class E9_MissionsTests : GameTest
         Assert.Equal(0, ObscuredPrefs.GetInt("QuickFightsDone"));
 
         Restart();
-        var board = QuickKO(); // the mission met: a quick fight won by KO
+        var board = QuickKO(blueWins: false); // a quick fight lost by KO pays nothing
+        Assert.False(board.MissionBorderGO.activeSelf || ES2.Exists("MissionName.txt?tag=QuickFight_Win_By_KO"));
+        Assert.Equal(0, ObscuredPrefs.GetInt("Gold"));
+
+        Restart();
+        board = QuickKO(); // the mission met: a quick fight won by KO
         Assert.True(board.MissionBorderGO.activeSelf);
         Assert.Equal(("250", "1", "2"), (board.GoldMIssionText.text, board.BoostMissionText.text, board.AbilityText.text));
         Assert.Equal(250, ObscuredPrefs.GetInt("Gold"));
@@ -90,6 +95,26 @@ public class E9_MissionsTests : GameTest
         Assert.Equal(1, ObscuredPrefs.GetInt("QuickFightsDone"));
         Assert.Equal(0, ObscuredPrefs.GetInt("ChallangeDone"));
         Assert.Equal(new[] { "Tournament", "Challanges", "Special", "Multiplayer" }, list.Cast<Transform>().Select(r => r.name)); // no quick fight mission left
+        NoScriptErrors();
+    }
+
+    [Fact]
+    public void E9_three_submission_wins_in_a_row_pay_the_streak_mission_though_the_missions_screen_was_opened_between()
+    {
+        for (int win = 1; win <= 3; win++)
+        {
+            Restart();
+            var fight = FightScene.QuickFight();
+            fight.SkipToTheFight();
+            FightEnd.Submission(fight);
+            FightEnd.RunToTheWinBoard(fight);
+            NoScriptErrors();
+            Restart();
+            MissionsScreen();
+            Assert.Equal(win == 3 ? 1 : 0, ObscuredPrefs.GetInt("SpecialDone")); // the streak is done at its third win
+        }
+        Assert.Equal(999, ES2.Load<int>("MissionName.txt?tag=Special_Submission_Streak"));
+        Assert.Equal((750, 3, 5), (ObscuredPrefs.GetInt("Gold"), ObscuredPrefs.GetInt("Boosts"), ObscuredPrefs.GetInt("AbillityPoints")));
         NoScriptErrors();
     }
 }

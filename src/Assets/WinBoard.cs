@@ -230,7 +230,7 @@ public class WinBoard : MonoBehaviour
 				if (ES2.Exists ("ALL_MY_FIGHTERS.txt?tag=" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name)) {
 					if (ES2.Exists ("LOOSES" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name)) {
 						int MyLooses = ES2.Load<int> ("LOOSES" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name);
-						ES2.Save (MyLooses, "LOOSES" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name);
+						ES2.Save (MyLooses+1, "LOOSES" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name);
 					} else {
 						ES2.Save (1, "LOOSES" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name);
 					}
@@ -247,7 +247,7 @@ public class WinBoard : MonoBehaviour
 				if (ES2.Exists ("ALL_MY_FIGHTERS.txt?tag=" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name)) {
 					if (ES2.Exists ("WINS" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name)) {
 						int MyWins= ES2.Load<int> ("WINS" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name);
-						ES2.Save (MyWins, "WINS" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name);
+						ES2.Save (MyWins+1, "WINS" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name);
 					} else {
 						ES2.Save (1, "WINS" + GameLogicGO.GetComponent<SpawnScript>().Script_Prefab_Player1.Name);
 					}
@@ -286,7 +286,7 @@ public class WinBoard : MonoBehaviour
 
 	IEnumerator ShowWinBoard()
 	{
-		MissionSystem_Jalrevex();
+		if(VictoryLooseText.text != "LOSER") MissionSystem_Jalrevex();
 		TotalPointsF =200+350*ControllerGO.GetComponent<SpawnScript>().TotalStrengthP2/ControllerGO.GetComponent<SpawnScript>().TotalStrengthP1;
 		TotalPointsF = TotalPointsF+ Player1.GetComponent<InputScript>().TotalKicks *3 + Player1.GetComponent<InputScript>().TotalPunches *10;
 		TotalPointsF = TotalPointsF/2;

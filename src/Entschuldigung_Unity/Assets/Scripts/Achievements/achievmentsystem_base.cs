@@ -56,7 +56,7 @@ public class achievmentsystem_base : MonoBehaviour
         {
             if(ES2.Exists("MissionName.txt?tag="+ QuickFightList[i].gameObject.name))
             {
-                if(ES2.Load<int>("MissionName.txt?tag=" + QuickFightList[i].gameObject.name) == 1 || ES2.Load<int>("MissionName.txt?tag=" + QuickFightList[i].gameObject.name) == 999)
+                if((ES2.Load<int>("MissionName.txt?tag=" + QuickFightList[i].gameObject.name) == 1 && !QuickFightList[i].GetComponent<MissionPrefab>().In_A_Row) || ES2.Load<int>("MissionName.txt?tag=" + QuickFightList[i].gameObject.name) == 999)
                 {
                     QF++;
                 }
@@ -69,7 +69,7 @@ public class achievmentsystem_base : MonoBehaviour
         {
             if (ES2.Exists("MissionName.txt?tag=" + TournamentList[i].gameObject.name))
             {
-                if (ES2.Load<int>("MissionName.txt?tag=" + TournamentList[i].gameObject.name) == 1 || ES2.Load<int>("MissionName.txt?tag=" + TournamentList[i].gameObject.name) == 999)
+                if ((ES2.Load<int>("MissionName.txt?tag=" + TournamentList[i].gameObject.name) == 1 && !TournamentList[i].GetComponent<MissionPrefab>().In_A_Row) || ES2.Load<int>("MissionName.txt?tag=" + TournamentList[i].gameObject.name) == 999)
                 {
                     TO++;
                 }
@@ -82,7 +82,7 @@ public class achievmentsystem_base : MonoBehaviour
         {
             if (ES2.Exists("MissionName.txt?tag=" + ChallangeList[i].gameObject.name))
             {
-                if (ES2.Load<int>("MissionName.txt?tag=" + ChallangeList[i].gameObject.name) == 1 || ES2.Load<int>("MissionName.txt?tag=" + ChallangeList[i].gameObject.name) == 999)
+                if ((ES2.Load<int>("MissionName.txt?tag=" + ChallangeList[i].gameObject.name) == 1 && !ChallangeList[i].GetComponent<MissionPrefab>().In_A_Row) || ES2.Load<int>("MissionName.txt?tag=" + ChallangeList[i].gameObject.name) == 999)
                 {
                     CH++;
                 }
@@ -95,7 +95,7 @@ public class achievmentsystem_base : MonoBehaviour
         {
             if (ES2.Exists("MissionName.txt?tag=" + SpecialList[i].gameObject.name))
             {
-                if (ES2.Load<int>("MissionName.txt?tag=" + SpecialList[i].gameObject.name) == 1 || ES2.Load<int>("MissionName.txt?tag=" + SpecialList[i].gameObject.name) == 999)
+                if ((ES2.Load<int>("MissionName.txt?tag=" + SpecialList[i].gameObject.name) == 1 && !SpecialList[i].GetComponent<MissionPrefab>().In_A_Row) || ES2.Load<int>("MissionName.txt?tag=" + SpecialList[i].gameObject.name) == 999)
                 {
                     SP++;
                 }
@@ -108,7 +108,7 @@ public class achievmentsystem_base : MonoBehaviour
         {
             if (ES2.Exists("MissionName.txt?tag=" + MultiplayerList[i].gameObject.name))
             {
-                if (ES2.Load<int>("MissionName.txt?tag=" + MultiplayerList[i].gameObject.name) == 1 || ES2.Load<int>("MissionName.txt?tag=" + MultiplayerList[i].gameObject.name) == 999)
+                if ((ES2.Load<int>("MissionName.txt?tag=" + MultiplayerList[i].gameObject.name) == 1 && !MultiplayerList[i].GetComponent<MissionPrefab>().In_A_Row) || ES2.Load<int>("MissionName.txt?tag=" + MultiplayerList[i].gameObject.name) == 999)
                 {
                     MU++;
                 }
