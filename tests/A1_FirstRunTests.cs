@@ -52,7 +52,8 @@ public class A1_FirstRunTests : GameTest
         Assert.Equal("My_Multiplayer_Fighter", ES2.Load<string>("My_Multiplayer_Fighter.txt?tag=Name"));
         string shorts = ES2.Load<string>("My_Multiplayer_Fighter.txt?tag=Shorts_Name");
         Assert.Contains(shorts, Resources.LoadAll("ShortsPrefab").Select(s => ((GameObject)s).GetComponent<SkinScript>().NameString));
-        Assert.False(string.IsNullOrEmpty(ES2.Load<string>("My_Multiplayer_Fighter.txt?tag=fightingStyle")));
+        Assert.Contains(ES2.Load<string>("My_Multiplayer_Fighter.txt?tag=fightingStyle"),
+            Resources.LoadAll("Styles").Select(s => ((GameObject)s).GetComponent<Fighting_Styles>().FightingStyle));
         NoScriptErrors();
 
         // The player customises a fighter and spends Silver; the next start keeps all of it.

@@ -101,7 +101,7 @@ public class B4_MovesAndStylesTests : GameTest
         Assert.True(moves.MY_OwnFighters_Bool);
         string file = "ALL_MY_MOVESMy_LW_Fighter.txt?tag=";
 
-        ShowStyle(moves, "BOXING");
+        Assert.Equal("BOXING", moves.Fighting_Style_Text.text); // opens on the fighter's own style
         Assert.False(moves.Bloacked_BorderGO.activeSelf);
         var boxing = moves.AllStyles[0].GetComponent<Fighting_Styles>();
         moves.Move_StandUp_Btn_Pressed(0);
@@ -137,6 +137,7 @@ public class B4_MovesAndStylesTests : GameTest
         moves.ActivateStandup();
 
         ShowStyle(moves, "KARATE");
+        Assert.Equal("BRAWLING", ES2.Load<string>("My_LW_Fighter.txt?tag=fightingStyle")); // the last one owned
         var karate = moves.AllStyles[5].GetComponent<Fighting_Styles>();
         Assert.True(moves.Bloacked_BorderGO.activeSelf);
         Assert.Equal(karate.SilverPrice.ToString(), moves.GoldPriceText.text);

@@ -135,6 +135,7 @@ public class GroundMoves : MonoBehaviour {
 				}
 			}
 			//I also save the fighting Style into ES2 so that when in fight that fighting style is taken and asigned to function that sets up buttons and collliders
+			if (AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().Unlocked == true)
 			ES2.Save<string> (AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().FightingStyle, Script_Prefab_Player1.Name + ".txt?tag=fightingStyle");
 			Move_StandUp_Btn_Pressed (0);
 		} else {
@@ -195,6 +196,7 @@ public class GroundMoves : MonoBehaviour {
 				}
 			}
 			//I also save the fighting Style into ES2 so that when in fight that fighting style is taken and asigned to function that sets up buttons and collliders
+			if (AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().Unlocked == true)
 			ES2.Save<string> (AllStyles [StyleCounterInt].GetComponent<Fighting_Styles> ().FightingStyle, Script_Prefab_Player1.Name + ".txt?tag=fightingStyle");
 			Move_StandUp_Btn_Pressed (0);
 		} else {

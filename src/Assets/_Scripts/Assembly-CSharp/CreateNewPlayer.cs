@@ -329,20 +329,20 @@ public class CreateNewPlayer : MonoBehaviour
         switch (RandomFightingStyle)
         {
             case 0:
-                ES2.Save("Boxing", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("BOXING", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
 
             case 1:
-                ES2.Save("Kickboxing", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("KICKBOXING", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
             case 2:
-                ES2.Save("Wrestling", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("WRESTLING", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
             case 3:
-                ES2.Save("Brawling", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("BRAWLING", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
             case 4:
@@ -350,31 +350,31 @@ public class CreateNewPlayer : MonoBehaviour
                 break;
 
             case 5:
-                ES2.Save("Karate", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("KARATE", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
             case 6:
-                ES2.Save("Sambo", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("SAMBO", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
             case 7:
-                ES2.Save("Judo", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("JUDO", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
             case 8:
-                ES2.Save("Taekwondo", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("TAEKWONDO", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
             case 9:
-                ES2.Save("Muay Thai", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("MUAY THAI", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
             case 10:
-                ES2.Save("Capoirea", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("CAPOEIRA", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
 
             case 11:
-                ES2.Save("Jeet Kune Do", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+                ES2.Save("JEET KUNE DO", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
                 break;
         }
 
@@ -426,7 +426,7 @@ public class CreateNewPlayer : MonoBehaviour
 
         ES2.Save((int)DummyFighter.fightingStyle, Fighter_File_Name + ".txt" + "?tag=fightingStyleInt");
 
-        ES2.Save("Boxing", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
+        ES2.Save("BOXING", Fighter_File_Name + ".txt" + "?tag=fightingStyle");
 
 
         ES2.Save(DummyFighter.haircolor, Fighter_File_Name + ".txt" + "?tag=haircolor");
