@@ -125,6 +125,8 @@ public class B3_BlackMarketTests : GameTest
         Assert.Equal("5", unlock.Coins_Text.text);
         Assert.Equal(fighter.Name, ES2.Load<string>("ALL_MY_FIGHTERS.txt?tag=" + fighter.Name));
         Assert.True(sequence.activeSelf);
+        var owned = Spawn<LoadCustomPlayers>().All_MY_Avaible_CustomFighters; // the next fighter list
+        Assert.Contains(owned, f => f.GetComponent<FighterStats>().Name == fighter.Name && f.GetComponent<FighterStats>().Health == fighter.Health / 10f);
         NoScriptErrors();
     }
 
