@@ -134,30 +134,39 @@ static class CareerScenes
         ft.FirstTImeChampion_130_GO = Go("Champion130", false);
         ft.RateBannerGO = Go("RateBanner", false);
 
-        var box = Go("Unboxing", false);
-        box.AddComponent<Image>();
-        var u = RewardBox = l.unboxing_script = box.AddComponent<Unboxing>();
-        u.SequenceFolder = "BlizzardSequence";
+        var u = RewardBox = l.unboxing_script = Box(c.RecalcBoosts);
         u.Career_scrpt = c;
         u.Career_Script = l;
         u.Main_CamGO = c.Main_CamGO;
         u.Canvas_GO = c.Canvas_GO;
+        u.ShowFighter = Animated("ShowFighter");
+        u.MY_Career_Fighter_Portrait = Go("Portrait");
+        var h = u.hintsScript = Go("Hints").AddComponent<Hints_AbillityShow>();
+        h.careerScript = l;
+        h.HintsGO = Go("HintsPanel", false);
+        h.Show_Abillity_earned_Border = Go("AbilityEarned", false);
+        h.Coins_Text = T("Coins");
+    }
+
+    /// <summary>The reward box (career and daily reward), closed, playing the blank frames of
+    /// Resources/BlizzardSequence; it stays open until its Collect button closes it.</summary>
+    public static Unboxing Box(GameObject boosts)
+    {
+        var box = Go("Unboxing", false);
+        box.AddComponent<Image>();
+        var u = box.AddComponent<Unboxing>();
+        u.SequenceFolder = "BlizzardSequence";
+        u.Do_Not_Disable_It = true;
         u.Text_1 = T("AbilityReward", false).gameObject;
         u.Text_2 = T("GoldReward", false).gameObject;
         u.Text_3 = T("BoostReward", false).gameObject;
         u.Show_Object1 = Animated("AbilityIcon");
         u.Show_Object2 = Animated("GoldIcon");
         u.Show_Object3 = Animated("BoostIcon");
-        u.ShowFighter = Animated("ShowFighter");
-        u.MY_Career_Fighter_Portrait = Go("Portrait");
-        u.GlobalBoost = c.RecalcBoosts;
+        u.GlobalBoost = boosts;
         u.GlobalGold = T("Gold").gameObject.AddComponent<GlobalGoldScript>().gameObject;
         u.GlobalAbillityPoints = T("AbilityPoints").gameObject.AddComponent<GlobalAbillityPoints>().gameObject;
-        var h = u.hintsScript = Go("Hints").AddComponent<Hints_AbillityShow>();
-        h.careerScript = l;
-        h.HintsGO = Go("HintsPanel", false);
-        h.Show_Abillity_earned_Border = Go("AbilityEarned", false);
-        h.Coins_Text = T("Coins");
+        return u;
     }
 
     // ---- the versus screen before a career fight ("CareerShow") ----

@@ -45,12 +45,16 @@ public class D2_CareerLadderTests : GameTest
         Assert.True(Ladder.BoxGO.GetComponent<Button>().enabled);
 
         Ladder.PressOnBox();
-        EngineDriver.RunFor(1f);
+        Assert.True(EngineDriver.RunUntil(() => RewardBox.Text_3.activeSelf, 5f)); // the box's frames play up to the last reward
         Assert.False(Ladder.BoxGO.GetComponent<Button>().enabled);
+        Assert.True(RewardBox.Text_1.activeSelf && RewardBox.Text_2.activeSelf);
         Assert.Equal("100", RewardBox.Text_1.GetComponent<Text>().text);
         Assert.Equal("125", RewardBox.Text_2.GetComponent<Text>().text);
         Assert.Equal("5", RewardBox.Text_3.GetComponent<Text>().text);
+        EngineDriver.RunFor(1f);
+        Assert.True(RewardBox.gameObject.activeSelf);  // open until its Collect button
         RewardBox.CollectItems();
+        Assert.False(RewardBox.gameObject.activeSelf);
         Assert.Equal(125, ObscuredPrefs.GetInt("Gold"));
         Assert.Equal(5, ObscuredPrefs.GetInt("Boosts"));
         Assert.Equal(100, ObscuredPrefs.GetInt("AbillityPoints"));
@@ -58,6 +62,14 @@ public class D2_CareerLadderTests : GameTest
 
         LoadCareer();                                  // the box stays opened
         Assert.False(Ladder.BoxGO.GetComponent<Button>().enabled);
+        NoScriptErrors();
+
+        ES2.Save(100, Save + "Career_Max_Stages");     // as the earlier 100-stage version left it
+        LoadCareer();                                  // grows to 130 stages, still at stage 5
+        Assert.Equal(130, ES2.Load<int>(Save + "Career_Max_Stages"));
+        Assert.Equal("END_Career_Fight_LW", ES2.Load<string>(Save + "Career_Opponent_Stage129"));
+        Assert.Equal("2/26", Ladder.CareerStage_Text.text);
+        Assert.True(Ladder.ALL_Stage_Btns_LightWeight[0].GetComponent<Button>().enabled);
         NoScriptErrors();
     }
 }

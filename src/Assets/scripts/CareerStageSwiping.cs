@@ -665,7 +665,7 @@ public class CareerStageSwiping : MonoBehaviour
 		}
 		this.CurrentStageCounter = ES2.Load<int>(LoadCurrentFighter + "Career.txt?tag=CareerStage");
 		this.MaxStages = this.TotalPages * 5;
-		this.PageCounter_Index = (this.CurrentStageCounter - 1) / 5;
+		this.PageCounter_Index = this.CurrentStageCounter / 5;
 		this.My_Current_Page = this.PageCounter_Index;
 		if (this.PageCounter_Index == 0)
 		{
