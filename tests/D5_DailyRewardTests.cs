@@ -1,4 +1,4 @@
-using System.Globalization;
+using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using StandIns.GameServer;
 using UnityEngine;
@@ -9,19 +9,17 @@ using Xunit;
 public class D5_DailyRewardTests : GameTest
 {
     readonly GameServer server = new GameServer();
-    readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
     public D5_DailyRewardTests()
     {
         server.Start();
-        // RewardSystem writes dates with ToShortDateString/ToShortTimeString and reads them back with its
-        // own format list, which names the en-US forms (under the invariant culture 13:00-23:59 fail).
-        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        // RewardSystem writes the claim time with ToShortDateString/ToShortTimeString in the culture the
+        // program runs in: an afternoon hour is 24-hour there (or 12-hour with AM/PM), and must read back.
+        server.Now = DateTime.UtcNow.Date.AddHours(15);
     }
 
     public override void Dispose()
     {
-        CultureInfo.CurrentCulture = culture;
         server.Dispose();
         base.Dispose();
     }
@@ -36,8 +34,9 @@ public class D5_DailyRewardTests : GameTest
             r.GlobalGoldGO.AddComponent<GlobalGoldScript>();
             r.ShowBannerGO = NewObject("DailyBanner");
             r.ShowBannerGO.SetActive(false);
-            r.UnboxingGO = NewObject("Unboxing");
-            r.UnboxingGO.SetActive(false);
+            var box = CareerScenes.Box(NewText("Boosts").gameObject.AddComponent<Boosts>().gameObject);
+            box.UnboxingRewardSystemBool = true;
+            r.UnboxingGO = box.gameObject;
             r.Claim_RewardButtons = new Button[5];
             r.DummyBtnsGOs = new GameObject[5];
             r.Gold_text = new GameObject[5];
@@ -57,7 +56,7 @@ public class D5_DailyRewardTests : GameTest
     static string Label(Button b) => b.GetComponentInChildren<Text>().text;
 
     [Fact]
-    public void D5_day_one_is_claimed_for_50_gold_once()
+    public void D5_a_reward_a_day_is_claimed_once_and_the_fifth_day_opens_the_box()
     {
         RewardSystem reward = StartReward(server.Url);
         Assert.True(reward.ShowBannerGO.activeSelf);
@@ -81,6 +80,25 @@ public class D5_DailyRewardTests : GameTest
         Assert.Equal(1, reward.ClaimedRewardsCount);
         Assert.Equal(50, ObscuredPrefs.GetInt("Gold"));
         Assert.Contains(server.Requests, r => r.StartsWith("GET "));
+        NoScriptErrors();
+
+        for (int day = 1; day < 5; day++) // the next four days: 100, 150, 200 Gold, then the box
+        {
+            server.Now = server.Now.Value.AddDays(1);
+            Restart();
+            reward = StartReward(server.Url);
+            Assert.True(reward.Claim_RewardButtons[day].interactable);
+            reward.ClaimReward(day);
+        }
+        Assert.Equal(500, ObscuredPrefs.GetInt("Gold"));
+        var box = reward.UnboxingGO.GetComponent<Unboxing>();
+        Assert.True(EngineDriver.RunUntil(() => box.Text_3.activeSelf, 5f)); // opened, its frames play up to the last reward
+        Assert.True(box.Text_1.activeSelf && box.Text_2.activeSelf);
+        box.CollectItems(); // its Collect button
+        Assert.False(box.gameObject.activeSelf);
+        Assert.Equal(500 + int.Parse(box.Text_2.GetComponent<Text>().text), ObscuredPrefs.GetInt("Gold"));
+        Assert.Equal(int.Parse(box.Text_3.GetComponent<Text>().text), ObscuredPrefs.GetInt("Boosts"));
+        Assert.Equal(int.Parse(box.Text_1.GetComponent<Text>().text), ObscuredPrefs.GetInt("AbillityPoints"));
         NoScriptErrors();
     }
 

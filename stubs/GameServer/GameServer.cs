@@ -82,6 +82,9 @@ namespace StandIns.GameServer
         HttpListener listener;
         Task loop;
 
+        /// <summary>The time (UTC) that the Date header gives; unset, the machine's clock.</summary>
+        public DateTime? Now { get; set; }
+
         /// <summary>The base URL, "http://127.0.0.1:PORT/", once started; null before.</summary>
         public string Url { get; private set; }
 
@@ -309,7 +312,7 @@ namespace StandIns.GameServer
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
                 response.StatusCode = status;
                 response.ContentType = "text/plain; charset=utf-8";
-                response.Headers["Date"] = DateTime.UtcNow.ToString("r", System.Globalization.CultureInfo.InvariantCulture);
+                response.Headers["Date"] = (Now ?? DateTime.UtcNow).ToString("r", System.Globalization.CultureInfo.InvariantCulture);
                 response.ContentLength64 = bytes.Length;
                 if (!string.Equals(request.HttpMethod, "HEAD", StringComparison.OrdinalIgnoreCase))
                     response.OutputStream.Write(bytes, 0, bytes.Length);

@@ -33,6 +33,8 @@ public GameObject UnboxingGO;
 						"M/d/yyyy h:mm",
 						"MM/dd/yyyy hh:mm",
 						"M/dd/yyyy hh:mm",
+						"M/d/yyyy H:mm:ss",
+						"M/d/yyyy H:mm",
 						"ddd, dd MMM yyyy HH:mm:ss 'GMT'",
 						"dd MMM yyyy HH:mm:ss 'GMT'",
 						"ddd, dd MMM yyyy HH:mm:ss",
