@@ -31,6 +31,8 @@ public class A2_CurrencyTests : GameTest
         text.gameObject.AddComponent<AudioSource>();
         text.gameObject.AddComponent<PlaySingleAudio>();
         var points = text.gameObject.AddComponent<GlobalMultiplayerAttributes>();
+        points.GoldGO = NewText("Gold").gameObject;
+        points.GoldGO.AddComponent<GlobalGoldScript>();
         EngineDriver.Step();
         Assert.Equal("950", text.text);
 
@@ -43,6 +45,7 @@ public class A2_CurrencyTests : GameTest
         points.Fake_Buy_Points(100);
         Assert.Equal(1050, ObscuredPrefs.GetInt("MultiplayerAbillityPoints"));
         Assert.Equal(0, ObscuredPrefs.GetInt("Gold"));
+        Assert.Equal("0", points.GoldGO.GetComponent<Text>().text);
         Assert.Equal("1.050", text.text);
         NoScriptErrors();
     }

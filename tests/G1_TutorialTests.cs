@@ -43,6 +43,14 @@ public class G1_TutorialTests : GameTest
             t.WalkBackwardGO = Panel("Backward", true, t.WalkingGrpGO);
             t.WalkLeftGO = Panel("Left", true, t.WalkingGrpGO);
             t.WalkRightGO = Panel("Right", true, t.WalkingGrpGO);
+            t.Session1_Border_GO_3 = Panel("Session1_3");
+            t.Players_Border_GO = Panel("Players");
+            t.All_PUnches_GrpGO = Panel("Punches");
+            t.Jabs_GO = Panel("Jab", true, t.All_PUnches_GrpGO);
+            t.Hook_GO = Panel("Hook", true, t.All_PUnches_GrpGO);
+            t.Uppercut_GO = Panel("Uppercut", true, t.All_PUnches_GrpGO);
+            t.BodyPunches_Bool = Panel("BodyPunch", true, t.All_PUnches_GrpGO);
+            t.Next_Event_Moves_GO = Panel("NextEvent");
             t.CoinsGO = Panel("Coins", true);
             t.End_TutoriaL_GO = Panel("EndTutorial");
             t.Completed_10K_COins_GO = Panel("Completed");
@@ -87,6 +95,14 @@ public class G1_TutorialTests : GameTest
         EngineDriver.RunFor(1.1f); // "yes!", then the next panel
         Assert.False(t.WalkingGrpGO.activeSelf || t.Joy_Stick_GO.activeSelf || touch.enabled);
         Assert.True(t.Session1_Border_GO_2.activeSelf);
+
+        t.Start_Punching_Event(); // the punches panel's button; the punch clips report each punch
+        foreach (string punch in new[] { "Jab", "Hook", "Uppercut", "BodyPunch" })
+            EngineDriver.Send(t.Player1GO, "Tutorial_Send_PunchString", punch);
+        Assert.All(new[] { t.Jabs_GO, t.Hook_GO, t.Uppercut_GO, t.BodyPunches_Bool }, p => Assert.Equal(Color.green, Tick(p)));
+        EngineDriver.RunFor(1.1f);
+        Assert.False(t.All_PUnches_GrpGO.activeSelf);
+        Assert.True(t.Next_Event_Moves_GO.activeSelf);
 
         t.END_TUTORIAL();
         Assert.Equal(2600, ObscuredPrefs.GetInt("Silver"));

@@ -26,6 +26,7 @@ public class GlobalMultiplayerAttributes: MonoBehaviour
             int Gold = ObscuredPrefs.GetInt("Gold");
             Gold -= 2000;
             ObscuredPrefs.SetInt("Gold", Gold);
+            GoldGO.GetComponent<GlobalGoldScript>().CalcGold(0);
         }
         else
         {

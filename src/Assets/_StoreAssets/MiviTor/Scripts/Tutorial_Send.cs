@@ -41,16 +41,16 @@ public class Tutorial_Send : MonoBehaviour
 	{
 		if (TutorialBool) {
 			if (PunchString == "Jab") {
-				TutorialGO.GetComponent<TutorialScript> ().RecieveResult_Moevemnt_Forward_1 ();
+				TutorialGO.GetComponent<TutorialScript> ().Tutorial_Jab ();
 			}
 			if (PunchString == "Hook") {
-				TutorialGO.GetComponent<TutorialScript> ().RecieveResult_Moevemnt_Backward_1 ();
+				TutorialGO.GetComponent<TutorialScript> ().TutorialHooks ();
 			}
 			if (PunchString == "Uppercut") {
-				TutorialGO.GetComponent<TutorialScript> ().RecieveResult_Moevemnt_Right_1 ();
+				TutorialGO.GetComponent<TutorialScript> ().Tutorial_UpperCut ();
 			}
 			if (PunchString == "BodyPunch") {
-				TutorialGO.GetComponent<TutorialScript> ().RecieveResult_Moevemnt_Left_1 ();
+				TutorialGO.GetComponent<TutorialScript> ().TutorialBodyPunches ();
 			}
 		}
 	}
