@@ -28,7 +28,7 @@ public class F1_SignInTests : GameTest
     }
 
     /// <summary>The menu: the multiplayer button's LoadLevel and the MainGui object with its UploadDBMultiplayer.</summary>
-    static MainGui Menu()
+    internal static MainGui Menu()
     {
         return Spawn<MainGui>(gui =>
         {

@@ -9,27 +9,28 @@ using Xunit;
 /// <summary>F2: the multiplayer fighter on the game server: register, sync, find an opponent.</summary>
 public class F2_MultiplayerFighterTests : GameTest
 {
+    static readonly string[] Settings = { WWW.ServerUrlVariable, "MMA_PLAYER_ID", "MMA_PLAYER_NAME", "MMA_PLAYER_AVATAR_URL", "MMA_DEVICE_COUNTRY" };
+    readonly string[] saved = Array.ConvertAll(Settings, Environment.GetEnvironmentVariable);
     readonly GameServer server = new GameServer();
-    readonly string serverSetting = Environment.GetEnvironmentVariable(WWW.ServerUrlVariable);
 
-    public F2_MultiplayerFighterTests() => Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, server.Start());
+    /// <summary>Alice, signed in to Google Play on a German device.</summary>
+    public F2_MultiplayerFighterTests()
+    {
+        Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, server.Start());
+        Environment.SetEnvironmentVariable("MMA_PLAYER_ID", "g-1");
+        Environment.SetEnvironmentVariable("MMA_PLAYER_NAME", "Alice");
+        Environment.SetEnvironmentVariable("MMA_PLAYER_AVATAR_URL", AvatarUrl);
+        Environment.SetEnvironmentVariable("MMA_DEVICE_COUNTRY", "DE");
+    }
 
     public override void Dispose()
     {
-        Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, serverSetting);
+        for (int i = 0; i < Settings.Length; i++) Environment.SetEnvironmentVariable(Settings[i], saved[i]);
         server.Dispose();
         base.Dispose();
     }
 
     string AvatarUrl => server.Url + "alice";
-
-    /// <summary>What MainGui saved at an earlier sign-in (F1), and the country code, which nothing in the game writes.</summary>
-    void SignedInBefore()
-    {
-        ES2.Save("Alice", "My_Multiplayer_Fighter.txt?tag=GooglePlayName");
-        ES2.Save(AvatarUrl, "My_Multiplayer_Fighter.txt?tag=AvatarURL");
-        ES2.Save("DE", "My_Multiplayer_Fighter.txt?tag=CountryCode");
-    }
 
     /// <summary>The multiplayer scene's UploadDBMultiplayer: syncing our fighter, or searching an opponent.</summary>
     static UploadDBMultiplayer MultiplayerScene(bool searching) => Spawn<UploadDBMultiplayer>(u =>
@@ -54,8 +55,7 @@ public class F2_MultiplayerFighterTests : GameTest
     [Fact]
     public void F2_a_registered_fighter_is_found_by_another_player_as_opponent()
     {
-        SignedInBefore();
-        MultiplayerScene(searching: false);
+        F1_SignInTests.Menu(); // the first start: signing in saves name, avatar and country
         Assert.True(EngineDriver.RunUntil(() => server.PlayerCount == 1, 5f));
         Assert.Equal(1, server.GetPlayerId("Alice"));
         Assert.StartsWith("_FIGHTER/My_Multiplayer_Fighter//", server.GetPlayerFighter(1));
@@ -80,10 +80,18 @@ public class F2_MultiplayerFighterTests : GameTest
     }
 
     [Fact]
-    public void F2_a_later_start_syncs_the_changed_fighter_under_the_registered_id()
+    public void F2_a_later_start_registers_after_a_sign_in_without_a_name_and_syncs_the_changed_fighter()
     {
-        SignedInBefore();
-        MultiplayerScene(searching: false);
+        // A profile without a name yet, and an avatar on Google's servers, which this machine cannot load.
+        Environment.SetEnvironmentVariable("MMA_PLAYER_NAME", "");
+        Environment.SetEnvironmentVariable("MMA_PLAYER_AVATAR_URL", "https://lh3.googleusercontent.com/a/alice");
+        F1_SignInTests.Menu();
+        EngineDriver.RunFor(2f);
+        Assert.Equal(0, server.PlayerCount);
+
+        Environment.SetEnvironmentVariable("MMA_PLAYER_NAME", "Alice");
+        Restart();
+        F1_SignInTests.Menu(); // the avatar and country saved before count once, with the name now
         Assert.True(EngineDriver.RunUntil(() => server.PlayerCount == 1, 5f));
 
         ES2.Save(150f, "My_Multiplayer_Fighter.txt?tag=Power");

@@ -45,7 +45,7 @@ public class F4_CloudBackupTests : GameTest
     }
 
     [Fact]
-    public void F4_first_start_registers_a_later_start_backs_up_and_a_new_install_restores()
+    public void F4_first_start_registers_every_later_start_backs_up_and_a_new_install_restores()
     {
         UploadDB upload = StartUploadDB(firstRun: true);
         EngineDriver.Step();
@@ -56,18 +56,22 @@ public class F4_CloudBackupTests : GameTest
         Assert.Equal(1, ObscuredPrefs.GetInt("FirstTimeOnline"));
         NoScriptErrors();
 
-        ObscuredPrefs.SetInt("Gold", 5000);
         ES2.Save(250f, "My_LW_Fighter.txt?tag=Power");
-        Restart();
-        StartUploadDB();
-        Assert.True(EngineDriver.RunUntil(() => server.GetGameProgress(Device).StartsWith("Gold/5000/Silver/"), 5f));
+        foreach (int gold in new[] { 5000, 9100, 9200 }) // the second, third and fourth starts each back up
+        {
+            EngineDriver.Send(upload.gameObject, "OnApplicationQuit"); // the app quits
+            ObscuredPrefs.SetInt("Gold", gold);
+            Restart();
+            upload = StartUploadDB();
+            Assert.True(EngineDriver.RunUntil(() => server.GetGameProgress(Device).StartsWith("Gold/" + gold + "/Silver/"), 5f));
+        }
         Assert.Contains("_FIGHTER/My_LW_Fighter/", server.GetFighters(Device));
         NoScriptErrors();
 
         EngineDriver.Reset(Path.Combine(SaveDir, "new-install"), seed: 7);
         upload = StartUploadDB();
         Assert.True(EngineDriver.RunUntil(() => upload.FirstTimeGO.activeSelf, 5f));
-        Assert.Equal(5000, ObscuredPrefs.GetInt("Gold"));
+        Assert.Equal(9200, ObscuredPrefs.GetInt("Gold"));
         Assert.Equal("My_LW_Fighter", ES2.Load<string>("ALL_MY_FIGHTERS.txt?tag=My_LW_Fighter"));
         Assert.Equal(250f, ES2.Load<float>("My_LW_Fighter.txt?tag=Power"));
         Assert.Equal("My_LW_Fighter", ObscuredPrefs.GetString("Current_Career_Fighter"));

@@ -1,9 +1,11 @@
 // Stand-in for Unity's Android Java bridge (UnityEngine.AndroidJavaObject/AndroidJavaClass): a device
-// stand-in that answers exactly the calls the game makes to read the device id (E_Mail, UploadDB):
+// stand-in that answers exactly the calls the game makes to read the device id (E_Mail, UploadDB)
 //   new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity")
 //   currentActivity.Call<AndroidJavaObject>("getContentResolver")
 //   new AndroidJavaClass("android.provider.Settings$Secure").CallStatic<string>("getString", resolver, "android_id")
-// The device id comes from the environment variable MMA_DEVICE_ID (default "standin-device").
+// and the device's country (MainGui): new AndroidJavaClass("java.util.Locale").CallStatic<AndroidJavaObject>("getDefault").Call<string>("getCountry")
+// The device id comes from the environment variable MMA_DEVICE_ID (default "standin-device"), the country
+// from MMA_DEVICE_COUNTRY (default "US").
 // Any other call throws NotSupportedException naming it.
 using System;
 
@@ -24,6 +26,8 @@ namespace UnityEngine
         {
             if (JavaClassName == "android.app.Activity" && methodName == "getContentResolver")
                 return As<ReturnType>(new AndroidJavaObject("android.content.ContentResolver"), "Call", methodName);
+            if (JavaClassName == "java.util.Locale" && methodName == "getCountry")
+                return As<ReturnType>(Environment.GetEnvironmentVariable("MMA_DEVICE_COUNTRY") ?? "US", "Call", methodName);
             throw Unanswered("Call", methodName);
         }
 
@@ -66,6 +70,8 @@ namespace UnityEngine
                 string id = Environment.GetEnvironmentVariable("MMA_DEVICE_ID");
                 return As<ReturnType>(string.IsNullOrEmpty(id) ? DefaultDeviceId : id, "CallStatic", methodName);
             }
+            if (JavaClassName == "java.util.Locale" && methodName == "getDefault")
+                return As<ReturnType>(new AndroidJavaObject("java.util.Locale"), "CallStatic", methodName);
             throw Unanswered("CallStatic", methodName);
         }
     }

@@ -322,6 +322,7 @@ public class MainGui : MonoBehaviour {
 					if(Avatar_URL!=string.Empty && Avatar_URL!=null)
 					{
 						ES2.Save<string>(Avatar_URL,"My_Multiplayer_Fighter.txt?tag=AvatarURL");
+						ES2.Save<string>(new AndroidJavaClass("java.util.Locale").CallStatic<AndroidJavaObject>("getDefault").Call<string>("getCountry"),"My_Multiplayer_Fighter.txt?tag=CountryCode");
 						string PlayerName = GooglePlayGames.PlayGamesPlatform.Instance.GetUserDisplayName ();
 						if(PlayerName!=string.Empty)
 						{

@@ -144,6 +144,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 
             if (FirstTimeOnline_Multiplayer == 0)
             {
+                AllInfosCollected = 0;
                 LoadFighter_Stats();
 
                 if (ES2.Exists("My_Multiplayer_Fighter" + ".txt?tag=CountryCode") == true)

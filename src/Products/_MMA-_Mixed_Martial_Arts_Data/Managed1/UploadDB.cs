@@ -108,6 +108,10 @@ public class UploadDB : MonoBehaviour {
 		}
 	}
 
+	void OnApplicationQuit(){
+		ObscuredPrefs.SetInt("StartedFirstTime",0);
+	}
+
 
 
 
