@@ -172,13 +172,21 @@ namespace StandIns.GameServer
             lock (gate) return uniqueId >= 1 && uniqueId <= players.Count ? players[uniqueId - 1].Fighter : null;
         }
 
-        /// <summary>Every request so far, as "METHOD /path".</summary>
+        /// <summary>Every request so far and its answer, as "METHOD /path field=value&amp;... -> status "body"".</summary>
         public IReadOnlyList<string> Requests { get { lock (gate) return requestLog.ToArray(); } }
 
         // ---- the endpoints ----
 
         /// <summary>Answers one request: (status, body). Public so tests can check the rules without HTTP.</summary>
         public (int status, string body) Handle(string method, string path, NameValueCollection form)
+        {
+            (int status, string body) answer = Respond(method, path, form);
+            string fields = string.Join("&", Array.ConvertAll(form?.AllKeys ?? new string[0], k => k + "=" + form[k]));
+            lock (gate) requestLog.Add(method + " " + path + " " + fields + " -> " + answer.status + " \"" + answer.body + "\"");
+            return answer;
+        }
+
+        (int status, string body) Respond(string method, string path, NameValueCollection form)
         {
             string name = path ?? "";
             int q = name.IndexOf('?');
@@ -188,7 +196,6 @@ namespace StandIns.GameServer
 
             lock (gate)
             {
-                requestLog.Add(method + " " + path);
                 switch (name)
                 {
                     case "SupportMMA.php":
