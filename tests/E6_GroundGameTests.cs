@@ -13,7 +13,7 @@ public class E6_GroundGameTests : GameTest
         return fight;
     }
 
-    static CornerMiniGame MiniGame(FightScene fight) => fight.Player1.GetComponent<Tackle>().CornerMiniGame.GetComponent<CornerMiniGame>();
+    internal static CornerMiniGame MiniGame(FightScene fight) => fight.Player1.GetComponent<Tackle>().CornerMiniGame.GetComponent<CornerMiniGame>();
 
     // StartScript empties the centre's trigger every second; the physics then reports both fighters inside it again
     static void InTheCentre(FightScene fight)
@@ -30,7 +30,7 @@ public class E6_GroundGameTests : GameTest
 
     // player 1's takedown: the super button the AI's health charged with the style's takedown ("G") starts the slam,
     // whose clip holds at the grip (RejectTacle) for the mini-game, then lands (TakeDownDamage, ActivateGroundLogic)
-    static void TakeDown(FightScene fight, int taps)
+    internal static void TakeDown(FightScene fight, int taps)
     {
         var input = fight.Player1.GetComponent<InputScript>();
         input.SuperBtn1Int = 3;

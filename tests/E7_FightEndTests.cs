@@ -22,14 +22,8 @@ static class FightEnd
     {
         fight.Player2.transform.position = fight.Player1.transform.position + new Vector3(1f, 0f, 0f);
         EngineDriver.Step(3);
-        var input = fight.Player1.GetComponent<InputScript>();
-        var miniGame = fight.Player1.GetComponent<Tackle>().CornerMiniGame.GetComponent<CornerMiniGame>();
-        input.SuperBtn1Int = 3; // the takedown button
-        input.SuperBtn1();
-        EngineDriver.Send(fight.Player1, "RejectTacle");
-        for (int i = 0; i < 11; i++) miniGame.ButtonPushEnergy();
-        EngineDriver.Send(fight.Player1, "TakeDownDamage", 0);
-        EngineDriver.Send(fight.Player1, "ActivateGroundLogic");
+        var miniGame = E6_GroundGameTests.MiniGame(fight);
+        E6_GroundGameTests.TakeDown(fight, 11);
         fight.Player2.GetComponent<HealthScript>().life = 1f;
         fight.Player1.GetComponent<Tackle>().RandomSubmission();
         Assert.True(EngineDriver.RunUntil(() => miniGame.Player1_DMG_MiniGame, 3.1f));
