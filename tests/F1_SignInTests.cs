@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using StandIns.GameServer;
 using UnityEngine;
@@ -9,20 +7,16 @@ using Xunit;
 /// <summary>F1: MainGui signs the player in to Google Play and opens the multiplayer entry.</summary>
 public class F1_SignInTests : GameTest
 {
-    static readonly string[] Settings = { WWW.ServerUrlVariable, "MMA_PLAYER_ID", "MMA_PLAYER_NAME", "MMA_PLAYER_AVATAR_URL" };
-    readonly Dictionary<string, string> saved = new Dictionary<string, string>();
     readonly GameServer server = new GameServer();
 
     public F1_SignInTests()
     {
-        foreach (string s in Settings) saved[s] = Environment.GetEnvironmentVariable(s);
-        Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, server.Start());
-        Environment.SetEnvironmentVariable("MMA_PLAYER_ID", null);
+        Setting(WWW.ServerUrlVariable, server.Start());
+        Setting("MMA_PLAYER_ID", null);
     }
 
     public override void Dispose()
     {
-        foreach (string s in Settings) Environment.SetEnvironmentVariable(s, saved[s]);
         server.Dispose();
         base.Dispose();
     }
@@ -51,9 +45,9 @@ public class F1_SignInTests : GameTest
     public void F1_signing_in_saves_name_and_avatar_and_opens_multiplayer()
     {
         string avatar = server.Url + "alice";
-        Environment.SetEnvironmentVariable("MMA_PLAYER_ID", "g-1");
-        Environment.SetEnvironmentVariable("MMA_PLAYER_NAME", "Alice");
-        Environment.SetEnvironmentVariable("MMA_PLAYER_AVATAR_URL", avatar);
+        Setting("MMA_PLAYER_ID", "g-1");
+        Setting("MMA_PLAYER_NAME", "Alice");
+        Setting("MMA_PLAYER_AVATAR_URL", avatar);
         MainGui gui = Menu();
         Assert.True(EngineDriver.RunUntil(() => ObscuredPrefs.GetString("MyUrl") == avatar, 5f));
         Assert.True(gui.LoggedIN);

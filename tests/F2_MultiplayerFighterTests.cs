@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
 using StandIns.GameServer;
@@ -9,23 +8,20 @@ using Xunit;
 /// <summary>F2: the multiplayer fighter on the game server: register, sync, find an opponent.</summary>
 public class F2_MultiplayerFighterTests : GameTest
 {
-    static readonly string[] Settings = { WWW.ServerUrlVariable, "MMA_PLAYER_ID", "MMA_PLAYER_NAME", "MMA_PLAYER_AVATAR_URL", "MMA_DEVICE_COUNTRY" };
-    readonly string[] saved = Array.ConvertAll(Settings, Environment.GetEnvironmentVariable);
     readonly GameServer server = new GameServer();
 
     /// <summary>Alice, signed in to Google Play on a German device.</summary>
     public F2_MultiplayerFighterTests()
     {
-        Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, server.Start());
-        Environment.SetEnvironmentVariable("MMA_PLAYER_ID", "g-1");
-        Environment.SetEnvironmentVariable("MMA_PLAYER_NAME", "Alice");
-        Environment.SetEnvironmentVariable("MMA_PLAYER_AVATAR_URL", AvatarUrl);
-        Environment.SetEnvironmentVariable("MMA_DEVICE_COUNTRY", "DE");
+        Setting(WWW.ServerUrlVariable, server.Start());
+        Setting("MMA_PLAYER_ID", "g-1");
+        Setting("MMA_PLAYER_NAME", "Alice");
+        Setting("MMA_PLAYER_AVATAR_URL", AvatarUrl);
+        Setting("MMA_DEVICE_COUNTRY", "DE");
     }
 
     public override void Dispose()
     {
-        for (int i = 0; i < Settings.Length; i++) Environment.SetEnvironmentVariable(Settings[i], saved[i]);
         server.Dispose();
         base.Dispose();
     }
@@ -83,13 +79,13 @@ public class F2_MultiplayerFighterTests : GameTest
     public void F2_a_later_start_registers_after_a_sign_in_without_a_name_and_syncs_the_changed_fighter()
     {
         // A profile without a name yet, and an avatar on Google's servers, which this machine cannot load.
-        Environment.SetEnvironmentVariable("MMA_PLAYER_NAME", "");
-        Environment.SetEnvironmentVariable("MMA_PLAYER_AVATAR_URL", "https://lh3.googleusercontent.com/a/alice");
+        Setting("MMA_PLAYER_NAME", "");
+        Setting("MMA_PLAYER_AVATAR_URL", "https://lh3.googleusercontent.com/a/alice");
         F1_SignInTests.Menu();
         EngineDriver.RunFor(2f);
         Assert.Equal(0, server.PlayerCount);
 
-        Environment.SetEnvironmentVariable("MMA_PLAYER_NAME", "Alice");
+        Setting("MMA_PLAYER_NAME", "Alice");
         Restart();
         F1_SignInTests.Menu(); // the avatar and country saved before count once, with the name now
         Assert.True(EngineDriver.RunUntil(() => server.PlayerCount == 1, 5f));

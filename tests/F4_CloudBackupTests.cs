@@ -11,19 +11,15 @@ public class F4_CloudBackupTests : GameTest
 {
     const string Device = "device-1";
     readonly GameServer server = new GameServer();
-    readonly string serverSetting = Environment.GetEnvironmentVariable(WWW.ServerUrlVariable);
-    readonly string deviceSetting = Environment.GetEnvironmentVariable("MMA_DEVICE_ID");
 
     public F4_CloudBackupTests()
     {
-        Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, server.Start());
-        Environment.SetEnvironmentVariable("MMA_DEVICE_ID", Device);
+        Setting(WWW.ServerUrlVariable, server.Start());
+        Setting("MMA_DEVICE_ID", Device);
     }
 
     public override void Dispose()
     {
-        Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, serverSetting);
-        Environment.SetEnvironmentVariable("MMA_DEVICE_ID", deviceSetting);
         server.Dispose();
         base.Dispose();
     }
@@ -81,14 +77,14 @@ public class F4_CloudBackupTests : GameTest
     [Fact]
     public void F4_an_unreachable_server_leaves_registering_to_a_later_start_and_support_makes_it_restore()
     {
-        Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, null);
+        Setting(WWW.ServerUrlVariable, null);
         UploadDB upload = StartUploadDB();
         EngineDriver.RunFor(1f);
         Assert.Equal(0, ObscuredPrefs.GetInt("FirstTimeOnline"));
         Assert.False(upload.FirstTimeGO.activeSelf);
         NoScriptErrors();
 
-        Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, server.Url);
+        Setting(WWW.ServerUrlVariable, server.Url);
         Restart();
         upload = StartUploadDB();
         Assert.True(EngineDriver.RunUntil(() => upload.FirstTimeGO.activeSelf, 5f));

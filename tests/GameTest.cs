@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,12 +12,22 @@ public abstract class GameTest : IDisposable
 {
     protected readonly string SaveDir = Path.Combine(Path.GetTempPath(), "mma-tests", Guid.NewGuid().ToString("N"));
 
+    readonly Dictionary<string, string> settings = new Dictionary<string, string>();
+
     protected GameTest() => EngineDriver.Reset(SaveDir, seed: 7);
 
     public virtual void Dispose()
     {
+        foreach (var s in settings) Environment.SetEnvironmentVariable(s.Key, s.Value);
         EngineDriver.Reset();
         try { Directory.Delete(SaveDir, true); } catch (IOException) { }
+    }
+
+    /// <summary>Sets a stand-in's setting (environment variable) for this test; Dispose puts the old value back.</summary>
+    protected void Setting(string name, string value)
+    {
+        settings.TryAdd(name, Environment.GetEnvironmentVariable(name));
+        Environment.SetEnvironmentVariable(name, value);
     }
 
     /// <summary>Restarts the app on the same save folder.</summary>
