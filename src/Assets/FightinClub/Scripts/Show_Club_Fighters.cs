@@ -75,6 +75,7 @@ public class Show_Club_Fighters : MonoBehaviour {
 
                 if (AllAvaibleFighters[i].GetComponent<FighterStats>().Name == CurrentCareerFighterString)
                 {
+                    Player1Counter = i;
                     CreatePlayer1(AllAvaibleFighters[i], Player1GO);
                 }
             }
