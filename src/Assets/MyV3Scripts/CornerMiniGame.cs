@@ -252,17 +252,17 @@ public class CornerMiniGame : MonoBehaviour {
         CompleteEventTime = 5f;
         if (ArmBarBool)
         {
-            Damage_Tick_Player2 = ArmbarDmg_P2;
+            Damage_Tick_Player1 = ArmbarDmg_P2;
             ArmBarBool = false;
         }
         if (KneeBarBool)
         {
-            Damage_Tick_Player2 = KneeBarDmg_P2;
+            Damage_Tick_Player1 = KneeBarDmg_P2;
             KneeBarBool = false;
         }
         if (GuitineBool)
         {
-            Damage_Tick_Player2 = GuitineDmg_P2;
+            Damage_Tick_Player1 = GuitineDmg_P2;
             GuitineBool = false;
         }
 
@@ -547,6 +547,10 @@ public class CornerMiniGame : MonoBehaviour {
                     {
                         I_TackledownCounter = I_TackledownCounter + UnityEngine.Random.Range(-1, 1);
                         I_TackledownCounter -= 2;
+                        if (I_TackledownCounter < 0)
+                        {
+                            I_TackledownCounter = 0;
+                        }
                     }
                     PlayerTackleDown = false;
                 }
