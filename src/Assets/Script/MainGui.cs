@@ -316,11 +316,12 @@ public class MainGui : MonoBehaviour {
 				{
 					LoadLeveGO.GetComponent<LoadLevel>().Connected_Bool=true;
 				}
-				if(once==false)
+				if(once==false && UpdatePicOnce==false)
 				{
 					string Avatar_URL = GooglePlayGames.PlayGamesPlatform.Instance.GetUserImageUrl();
 					if(Avatar_URL!=string.Empty && Avatar_URL!=null)
 					{
+						UpdatePicOnce=true;
 						ES2.Save<string>(Avatar_URL,"My_Multiplayer_Fighter.txt?tag=AvatarURL");
 						ES2.Save<string>(new AndroidJavaClass("java.util.Locale").CallStatic<AndroidJavaObject>("getDefault").Call<string>("getCountry"),"My_Multiplayer_Fighter.txt?tag=CountryCode");
 						string PlayerName = GooglePlayGames.PlayGamesPlatform.Instance.GetUserDisplayName ();
@@ -405,8 +406,8 @@ public class MainGui : MonoBehaviour {
 		{
 			vsAmount=1;
 		}
-		float DiffMulti = Difficulty/vsAmount;
-		Points=Points*(int)DiffMulti;
+		float DiffMulti = (float)Difficulty/vsAmount;
+		Points=(int)(Points*DiffMulti);
 
 		Social.ReportScore(Points, "LEADERBOARD_ID_POINTS", (bool success) => 
 		                   {
@@ -415,7 +416,7 @@ public class MainGui : MonoBehaviour {
 
 		int Fight25Points = ObscuredPrefs.GetInt("MultiplayerWins");
 		Fight25Points= Fight25Points*25;
-		Fight25Points=Fight25Points*(int)DiffMulti;
+		Fight25Points=(int)(Fight25Points*DiffMulti);
 		Social.ReportScore(Fight25Points, "LEADERBOARD_ID_FIGHT_POINTS", (bool success) => 
 		                   {
 		});
@@ -440,6 +441,7 @@ public class MainGui : MonoBehaviour {
 				if (success == true) {
 					GetComponent<UploadDBMultiplayer>().GooglePlayID = GooglePlayGames.PlayGamesPlatform.Instance.GetUserId();
 					Texture2D myImage = Social.localUser.image;
+					if(myImage!=null)
 					G_Play_Image.sprite = Sprite.Create(myImage,new Rect (0,0,myImage.width,myImage.height),new Vector2(0.5f,0.5f));
 					G_Play_Image.gameObject.SetActive(true);
 					G_Play_Image.color=Color.white;
