@@ -137,7 +137,7 @@ public class Tackle : MonoBehaviour
               {
                     Player1AnimC.SetTrigger("GroundJabLeft");
               }  
-            if (Player1AnimC.GetCurrentAnimatorStateInfo(5).IsName("GroundLeftJab") == true)
+            else if (Player1AnimC.GetCurrentAnimatorStateInfo(5).IsName("GroundLeftJab") == true)
             {
              Player1AnimC.SetTrigger("GroundJabLeft");
             }
@@ -166,7 +166,7 @@ public class Tackle : MonoBehaviour
               {
                     Player1AnimC.SetTrigger("GroundJabLeft");
               }  
-            if (Player1AnimC.GetCurrentAnimatorStateInfo(5).IsName("GroundLeftJab") == true)
+            else if (Player1AnimC.GetCurrentAnimatorStateInfo(5).IsName("GroundLeftJab") == true)
             {
              Player1AnimC.SetTrigger("GroundJabLeft");
             }
