@@ -286,6 +286,8 @@ public class WinBoard : MonoBehaviour
 
 	IEnumerator ShowWinBoard()
 	{
+		Player1TotalPunches = Player1.GetComponent<InputScript>().TotalPunches;
+		Player2TotalPunches = Player2.GetComponent<InputScript>().TotalPunches;
 		if(VictoryLooseText.text != "LOSER") MissionSystem_Jalrevex();
 		TotalPointsF =200+350*ControllerGO.GetComponent<SpawnScript>().TotalStrengthP2/ControllerGO.GetComponent<SpawnScript>().TotalStrengthP1;
 		TotalPointsF = TotalPointsF+ Player1.GetComponent<InputScript>().TotalKicks *3 + Player1.GetComponent<InputScript>().TotalPunches *10;
@@ -644,11 +646,6 @@ public class WinBoard : MonoBehaviour
 					{
 						CondtionsInMissionInt++;
 					}
-					if(MissionListSend[i].GetComponent<MissionPrefab>().PercentageMoreHits != 0)
-					{
-						CondtionsInMissionInt++;
-					}
-					
 					if(MissionListSend[i].GetComponent<MissionPrefab>().PercentageMoreHits != 0)
 					{
 						CondtionsInMissionInt++;
