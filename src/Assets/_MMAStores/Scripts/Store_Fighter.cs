@@ -43,7 +43,8 @@ public class Store_Fighter : MonoBehaviour
 			}
 		}
 
-		CreatePlayer1(AllAvaibleFighters[0].GetComponent<FighterStats>().Name, Player1GO);
+		if (AllAvaibleFighters.Count > 0)
+			CreatePlayer1(AllAvaibleFighters[0].GetComponent<FighterStats>().Name, Player1GO);
 
         int IAP = ObscuredPrefs.GetInt("PurchasedFighter");
 
@@ -330,6 +331,8 @@ public class Store_Fighter : MonoBehaviour
 
 	public void SwipeLeft()
 	{
+		if (AllAvaibleFighters.Count == 0)
+			return;
 		Player1Counter--;
 
 		if(Player1Counter<0)
@@ -341,6 +344,8 @@ public class Store_Fighter : MonoBehaviour
 
 	public void SwipeRight()
 	{
+		if (AllAvaibleFighters.Count == 0)
+			return;
 		Player1Counter++;
 
 		if(Player1Counter>AllAvaibleFighters.Count-1)
