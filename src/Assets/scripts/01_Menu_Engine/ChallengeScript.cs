@@ -181,9 +181,11 @@ public class ChallengeScript : MonoBehaviour
                           List_To_Sort_By_TotalStrength [i].GetComponent<FighterStats>().Speed +
                           List_To_Sort_By_TotalStrength [i].GetComponent<FighterStats>().Health +
                           List_To_Sort_By_TotalStrength [i].GetComponent<FighterStats>().Defense +
-                          List_To_Sort_By_TotalStrength [i].GetComponent<FighterStats>().Stamina) == s.totalstrength)
+                          List_To_Sort_By_TotalStrength [i].GetComponent<FighterStats>().Stamina) == s.totalstrength &&
+                    !ChallengeSorted_List.Contains(List_To_Sort_By_TotalStrength [i]))
                 {
                     ChallengeSorted_List.Add(List_To_Sort_By_TotalStrength [i]);
+                    break;
                 }
             }
         }
