@@ -326,6 +326,7 @@ namespace UnityEngine
         public static float Round(float f) => (float)Math.Round(f);
         public static int RoundToInt(float f) => (int)Math.Round(f);
         public static int FloorToInt(float f) => (int)Math.Floor(f);
+        public static int Max(int a, int b) => Math.Max(a, b);
         internal static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         internal static float Clamp01(float v) => Clamp(v, 0f, 1f);
 

@@ -425,7 +425,7 @@ public class CareerStageSwiping : MonoBehaviour
 		this.PreInt_RealGuys = 0;
 		if (this.PassInto_Career > 0)
 		{
-			this.PreInt_RealGuys = this.All_Real_Guys_Sorted.Count - this.PassInto_Career;
+			this.PreInt_RealGuys = Mathf.Max(0, this.All_Real_Guys_Sorted.Count - this.PassInto_Career);
 		}
 		this.AddCounter = 0;
 		for (int i = 0; i < this.MaxStages; i++)
@@ -652,7 +652,7 @@ public class CareerStageSwiping : MonoBehaviour
 			{
 				FighterStats component = this.ALL_Fighters[i].GetComponent<FighterStats>();
 				component.Weight_Classes();
-				if (component.WeightClassString == "Lightweight" && component.Avaible_Store && !component.Your_Customize_Fighter_LW && !component.Not_In_Career)
+				if (((this.LightWeightBool && component.WeightClassString == "Lightweight" && !component.Your_Customize_Fighter_LW) || (this.MiddleWeightBool && component.WeightClassString == "Middleweight" && !component.Your_Customize_Fighter_MW) || (this.HeavyWeightBool && component.WeightClassString == "Heavyweight" && !component.Your_Customize_Fighter_HW)) && component.Avaible_Store && !component.Not_In_Career)
 				{
 					this.All_Real_Guys.Add(this.ALL_Fighters[i]);
 				}
@@ -683,7 +683,18 @@ public class CareerStageSwiping : MonoBehaviour
 			if (this.All_Real_Guys[i].GetComponent<FighterStats>().Name == LoadCurrentFighter)
 			{
 				this.All_Real_Guys.RemoveAt(i);
-				this.All_Real_Guys.Add(this.DummyFighter_LW);
+				if (this.LightWeightBool)
+				{
+					this.All_Real_Guys.Add(this.DummyFighter_LW);
+				}
+				if (this.MiddleWeightBool)
+				{
+					this.All_Real_Guys.Add(this.DummyFighter_MW);
+				}
+				if (this.HeavyWeightBool)
+				{
+					this.All_Real_Guys.Add(this.DummyFighter_HW);
+				}
 			}
 		}
 		this.SortFunction(this.All_Real_Guys);
@@ -698,7 +709,18 @@ public class CareerStageSwiping : MonoBehaviour
 			j++;
 		}
 		this.Complete_LightWeightCareer.RemoveAt(this.Complete_LightWeightCareer.Count - 1);
-		this.Complete_LightWeightCareer.Add(this.END_Career_Fight_LW);
+		if (this.LightWeightBool)
+		{
+			this.Complete_LightWeightCareer.Add(this.END_Career_Fight_LW);
+		}
+		if (this.MiddleWeightBool)
+		{
+			this.Complete_LightWeightCareer.Add(this.END_Career_Fight_MW);
+		}
+		if (this.HeavyWeightBool)
+		{
+			this.Complete_LightWeightCareer.Add(this.END_Career_Fight_HW);
+		}
 		for (int i = 0; i < this.Complete_LightWeightCareer.Count; i++)
 		{
 			ES2.Save<string>(this.Complete_LightWeightCareer[i].GetComponent<FighterStats>().Name, LoadCurrentFighter + "Career.txt?tag=Career_Opponent_Stage" + i.ToString());
