@@ -347,6 +347,9 @@ public class ChallengeSelection : MonoBehaviour {
 	}
 
 	public void Player1SwipeL() {
+		if (All_Avaible_In_This_Category.Count == 0) {
+			return;
+		}
 		Player1Counter--;
 		if (Player1Counter < 0) {
 			Player1Counter = All_Avaible_In_This_Category.Count - 1;
@@ -355,6 +358,9 @@ public class ChallengeSelection : MonoBehaviour {
 	}
 	
 	public void Player1SwipeR() {
+		if (All_Avaible_In_This_Category.Count == 0) {
+			return;
+		}
 		Player1Counter++;
 		if (Player1Counter > All_Avaible_In_This_Category.Count - 1) {
 			Player1Counter = 0;
