@@ -180,6 +180,7 @@ public class HealthScript : MonoBehaviour
         }
 
         ThisAudioSource = transform.GetComponent<AudioSource>();
+        BaseStartLife = StartLife;
         life = StartLife * lifePercentage / 100;
         StartLife = StartLife * lifePercentage / 100;
         energy = StartEnergy;
@@ -209,15 +210,14 @@ public class HealthScript : MonoBehaviour
 
     public void Restart()
     {
-        life = StartLife * lifePercentage / 100;
-        StartLife = StartLife * lifePercentage / 100;
+        life = BaseStartLife * lifePercentage / 100;
+        StartLife = BaseStartLife * lifePercentage / 100;
         energy = StartEnergy;
 
         MaxEnergyPool = StartEnergy;
 
         LifePointMultiplicator = LifeBarStartSize / life;
         My_LifeBar_Rect.sizeDelta = new Vector2(LifeBarStartSize, My_LifeBar_Rect.sizeDelta.y);
-        EnergyBarStartSize = EnergyBar_Transform.sizeDelta.x;
         EnergyPointMultiplicator = EnergyBarStartSize / energy;
         energy = 100f;
         EnergyBar_Transform.sizeDelta = new Vector2(energy * EnergyPointMultiplicator, EnergyBar_Transform.sizeDelta.y);
@@ -1940,6 +1940,8 @@ public class HealthScript : MonoBehaviour
     public bool LifeRegenBool;
 
     private float RecovyryRegenHealth;
+
+    private float BaseStartLife;
 
  
 }
