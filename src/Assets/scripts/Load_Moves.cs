@@ -165,7 +165,8 @@ public class Load_Moves : MonoBehaviour {
 
 			if (Opponent_Script.Ground_List [i].GetComponent<Moves> ().TakeDownBool) {
 			
-				My_TakeDowns.Add (Opponent_Script.Ground_List [i]);
+				My_TakeDowns.Add (Instantiate (Opponent_Script.Ground_List [i]) as GameObject);
+				My_TakeDowns [Holder_One].name = My_TakeDowns [Holder_One].name.Replace ("(Clone)", string.Empty);
 				if (ES2.Exists ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns [Holder_One].GetComponent<Moves> ().Name)) {
 					int mylevel = ES2.Load<int> ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_TakeDowns [Holder_One].GetComponent<Moves> ().Name);
 					My_TakeDowns [Holder_One].GetComponent<Moves> ().BaseDamage = (My_TakeDowns [Holder_One].GetComponent<Moves> ().BaseDamage * (1 + ((float)mylevel / 6.666f))*DamageMultiplicator);
@@ -176,7 +177,8 @@ public class Load_Moves : MonoBehaviour {
 			}
 
 			if (Opponent_Script.Ground_List [i].GetComponent<Moves> ().SubmissionBool && Opponent_Script.Ground_List [i].GetComponent<Moves> ().Name == "Armbar") {
-				My_Submissions.Add (Opponent_Script.Ground_List [i]);
+				My_Submissions.Add (Instantiate (Opponent_Script.Ground_List [i]) as GameObject);
+				My_Submissions [Holder_Two].name = My_Submissions [Holder_Two].name.Replace ("(Clone)", string.Empty);
 				if (ES2.Exists ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions [Holder_Two].GetComponent<Moves> ().Name)) {
 					int mylevel = ES2.Load<int> ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions [Holder_Two].GetComponent<Moves> ().Name);
 					My_Submissions [Holder_Two].GetComponent<Moves> ().BaseDamage = ((My_Submissions [Holder_Two].GetComponent<Moves> ().BaseDamage * (1 + ((float)mylevel / 6.666f)))*DamageMultiplicator)/(6f);
@@ -200,17 +202,18 @@ public class Load_Moves : MonoBehaviour {
 			if (Opponent_Script.Ground_List [i].GetComponent<Moves> ().GroundPunchesBool) {
 				My_GroundPunches.Add (Opponent_Script.Ground_List [i]);
 				if (ES2.Exists ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_GroundPunches [Holder_Three].GetComponent<Moves> ().Name)) {
+					int mylevel = ES2.Load<int> ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_GroundPunches [Holder_Three].GetComponent<Moves> ().Name);
 					if (My_GroundPunches [Holder_Three].GetComponent<Moves> ().Name == "Ground Elbow Left") {
-						Player1TackleScript.Damage_LeftElbow = (My_GroundPunches [Holder_Three].GetComponent<Moves> ().BaseDamage * (1 + ((float)TotalCommunity / 7000)))*DamageMultiplicator;
+						Player1TackleScript.Damage_LeftElbow = (My_GroundPunches [Holder_Three].GetComponent<Moves> ().BaseDamage * (1 + ((float)mylevel / 6.666f)))*DamageMultiplicator;
 					} 
 					if (My_GroundPunches [Holder_Three].GetComponent<Moves> ().Name == "Ground Elbow Right") {
-						Player1TackleScript.Damage_RightElbow = (My_GroundPunches [Holder_Three].GetComponent<Moves> ().BaseDamage * (1 + ((float)TotalCommunity / 7000)))*DamageMultiplicator;
+						Player1TackleScript.Damage_RightElbow = (My_GroundPunches [Holder_Three].GetComponent<Moves> ().BaseDamage * (1 + ((float)mylevel / 6.666f)))*DamageMultiplicator;
 					} 
 					if (My_GroundPunches [Holder_Three].GetComponent<Moves> ().Name == "Left Hammer") {
-						Player1TackleScript.Damage_LeftGroundHammer = (My_GroundPunches [Holder_Three].GetComponent<Moves> ().BaseDamage * (1 + ((float)TotalCommunity / 7000)))*DamageMultiplicator;
+						Player1TackleScript.Damage_LeftGroundHammer = (My_GroundPunches [Holder_Three].GetComponent<Moves> ().BaseDamage * (1 + ((float)mylevel / 6.666f)))*DamageMultiplicator;
 					} 
 					if (My_GroundPunches [Holder_Three].GetComponent<Moves> ().Name == "Right Hammer") {
-						Player1TackleScript.Damage_RightGroundHammer = (My_GroundPunches [Holder_Three].GetComponent<Moves> ().BaseDamage * (1 + ((float)TotalCommunity / 7000)))*DamageMultiplicator;
+						Player1TackleScript.Damage_RightGroundHammer = (My_GroundPunches [Holder_Three].GetComponent<Moves> ().BaseDamage * (1 + ((float)mylevel / 6.666f)))*DamageMultiplicator;
 					} 
 				} else {
 					if (My_GroundPunches [Holder_Three].GetComponent<Moves> ().Name == "Ground Elbow Left") {
@@ -234,7 +237,8 @@ public class Load_Moves : MonoBehaviour {
 		{
 			if (Opponent_Script.Ground_List [i].GetComponent<Moves>().SubmissionBool && Opponent_Script.Ground_List [i].GetComponent<Moves>().Name == "Kneebar")
 			{
-				My_Submissions.Add (Opponent_Script.Ground_List [i]);
+				My_Submissions.Add (Instantiate (Opponent_Script.Ground_List [i]) as GameObject);
+				My_Submissions [Holder_Two].name = My_Submissions [Holder_Two].name.Replace ("(Clone)", string.Empty);
 				if (ES2.Exists ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions [Holder_Two].GetComponent<Moves> ().Name)) {
 					int mylevel = ES2.Load<int> ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions [Holder_Two].GetComponent<Moves> ().Name);
 					My_Submissions [Holder_Two].GetComponent<Moves> ().BaseDamage = ((My_Submissions [Holder_Two].GetComponent<Moves> ().BaseDamage * (1 + ((float)mylevel / 6.666f)))*DamageMultiplicator)/(6f);
@@ -260,7 +264,8 @@ public class Load_Moves : MonoBehaviour {
 		{
 			if (Opponent_Script.Ground_List [i].GetComponent<Moves>().SubmissionBool && Opponent_Script.Ground_List [i].GetComponent<Moves>().Name == "Guitine") 
 			{
-				My_Submissions.Add (Opponent_Script.Ground_List [i]);
+				My_Submissions.Add (Instantiate (Opponent_Script.Ground_List [i]) as GameObject);
+				My_Submissions [Holder_Two].name = My_Submissions [Holder_Two].name.Replace ("(Clone)", string.Empty);
 				if (ES2.Exists ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions [Holder_Two].GetComponent<Moves> ().Name)) {
 					int mylevel = ES2.Load<int> ("ALL_MY_MOVES" + Fighter_Script.Name + ".txt?tag=" + My_Submissions [Holder_Two].GetComponent<Moves> ().Name);
 					My_Submissions [Holder_Two].GetComponent<Moves> ().BaseDamage = ((My_Submissions [Holder_Two].GetComponent<Moves> ().BaseDamage * (1 + ((float)mylevel / 6.666f)))*DamageMultiplicator)/(6f);
