@@ -89,6 +89,7 @@ public class F2_MultiplayerFighterTests : GameTest
         Restart();
         F1_SignInTests.Menu(); // the avatar and country saved before count once, with the name now
         Assert.True(EngineDriver.RunUntil(() => server.PlayerCount == 1, 5f));
+        Assert.True(EngineDriver.RunUntil(() => ObscuredPrefs.GetInt("FirstTimeOnline_Multiplayer") == 1, 1f)); // once the reply is in
 
         ES2.Save(150f, "My_Multiplayer_Fighter.txt?tag=Power");
         Restart();

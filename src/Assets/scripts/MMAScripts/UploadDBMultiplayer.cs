@@ -6,6 +6,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Networking;
 using CodeStage.AntiCheat.ObscuredTypes;
+using System.Globalization;
 
 
 public class UploadDBMultiplayer : MonoBehaviour {
@@ -165,7 +166,6 @@ public class UploadDBMultiplayer : MonoBehaviour {
                 if ((AllInfosCollected == 3) && (ES2.Exists("My_Multiplayer_Fighter" + ".txt?tag=GooglePlayName") == true))
                 {
                     FirstTime();
-                    ObscuredPrefs.SetInt("FirstTimeOnline_Multiplayer", 1);
                 }
             }
 
@@ -371,70 +371,70 @@ public class UploadDBMultiplayer : MonoBehaviour {
             case (16): //Afro
 
                 float Afrof;
-                float.TryParse(DB_SubString, out Afrof);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Afrof);
                 ES2.Save(Afrof, FighterFileName + ".txt?tag=Afro");                
                 break;
 
             case (17): //Chinese
 
                 float Chinesef;
-                float.TryParse(DB_SubString, out Chinesef);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Chinesef);
                 ES2.Save(Chinesef, FighterFileName + ".txt?tag=Chinese");                
                 break;
 
             case (18): //Fat
 
                 float Fatf;
-                float.TryParse(DB_SubString, out Fatf);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Fatf);
                 ES2.Save(Fatf, FighterFileName + ".txt?tag=Fat");                
                 break;
 
             case (19): //Muscle
 
                 float Musclef;
-                float.TryParse(DB_SubString, out Musclef);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Musclef);
                 ES2.Save(Musclef, FighterFileName + ".txt?tag=Muscle");        
                 break;        
 
             case (20): //Health
 
                 float Healthf;
-                float.TryParse(DB_SubString, out Healthf);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Healthf);
                 ES2.Save(Healthf, FighterFileName + ".txt?tag=Health");                
                 break;
 
             case (21): //Power
 
                 float Powerf;
-                float.TryParse(DB_SubString, out Powerf);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Powerf);
                 ES2.Save(Powerf, FighterFileName + ".txt?tag=Power");                
                 break;
 
             case (22): //Speed
 
                 float Speedf;
-                float.TryParse(DB_SubString, out Speedf);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Speedf);
                 ES2.Save(Speedf, FighterFileName + ".txt?tag=Speed");                
                 break;
 
             case (23): //Stamina
 
                 float Staminaf;
-                float.TryParse(DB_SubString, out Staminaf);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Staminaf);
                 ES2.Save(Staminaf, FighterFileName + ".txt?tag=Stamina");                
                 break;
 
             case (24): //Defense
 
                 float Defensef;
-                float.TryParse(DB_SubString, out Defensef);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Defensef);
                 ES2.Save(Defensef, FighterFileName + ".txt?tag=Defense");                
                 break;
 
             case (25): //IdleFloat
 
                 float IdleFloatf;
-                float.TryParse(DB_SubString, out IdleFloatf);
+                float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out IdleFloatf);
                 ES2.Save(IdleFloatf, FighterFileName + ".txt?tag=IdleFloat");                
                 break;
 
@@ -595,7 +595,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 
         if (ES2.Exists(Player_SaveFileName + ".txt?tag=Afro") == true)
         {            
-            FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Afro").ToString() + "/";
+            FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Afro").ToString(CultureInfo.InvariantCulture) + "/";
         }
 
         else
@@ -605,7 +605,7 @@ public class UploadDBMultiplayer : MonoBehaviour {
 
         if (ES2.Exists(Player_SaveFileName + ".txt?tag=Chinese") == true)
         {
-            FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Chinese").ToString() + "/";            
+            FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Chinese").ToString(CultureInfo.InvariantCulture) + "/";            
         }
 
         else
@@ -613,21 +613,21 @@ public class UploadDBMultiplayer : MonoBehaviour {
             FightersString += "0" + "/";
         }
 
-        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Fat").ToString() + "/";        
+        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Fat").ToString(CultureInfo.InvariantCulture) + "/";        
 
-        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Muscle").ToString() + "/";        
+        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Muscle").ToString(CultureInfo.InvariantCulture) + "/";        
 
-        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Health").ToString() + "/";        
+        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Health").ToString(CultureInfo.InvariantCulture) + "/";        
 
-        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Power").ToString() + "/";        
+        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Power").ToString(CultureInfo.InvariantCulture) + "/";        
 
-        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Speed").ToString() + "/";        
+        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Speed").ToString(CultureInfo.InvariantCulture) + "/";        
 
-        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Stamina").ToString() + "/";        
+        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Stamina").ToString(CultureInfo.InvariantCulture) + "/";        
 
-        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Defense").ToString() + "/";        
+        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=Defense").ToString(CultureInfo.InvariantCulture) + "/";        
 
-        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=IdleFloat").ToString() + "/";        
+        FightersString += ES2.Load<float>(Player_SaveFileName + ".txt?tag=IdleFloat").ToString(CultureInfo.InvariantCulture) + "/";        
 
         FightersString += ES2.Load<int>(Player_SaveFileName + ".txt?tag=ColorEnum").ToString() + "/";        
 
