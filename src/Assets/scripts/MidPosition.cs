@@ -23,7 +23,7 @@ public class MidPosition : MonoBehaviour
 		IEnumerator ResetFunc()
 		{
 				
-				gameObject.SetActive(false);
+				GetComponent<Collider>().enabled=false;
 				
 				PlayersInTheRing=0;
 				
@@ -31,7 +31,7 @@ public class MidPosition : MonoBehaviour
 				
 				
 				
-				gameObject.SetActive(true);
+				GetComponent<Collider>().enabled=true;
 				
 				
 		}
