@@ -179,6 +179,7 @@ else
             {
                 CreatePlayer1(Light_Weight_list[i], Player1GO);
                                         WeightClass_Counter = 0;
+                                        Player1Counter = i;
                                         Weight_Clasees_image[0].color = Color.white;
 
             }
@@ -194,6 +195,7 @@ else
             {
                 CreatePlayer1(Middle_Weight_list[i], Player1GO);
                                         WeightClass_Counter = 1;
+                                        Player1Counter = i;
                                         Weight_Clasees_image[1].color = Color.white;
 
             }
@@ -208,6 +210,7 @@ else
             {
                 CreatePlayer1(Heavy_Weight_list[i], Player1GO);
                                         WeightClass_Counter = 2;
+                                        Player1Counter = i;
                                         Weight_Clasees_image[2].color = Color.white;
             }
         }
@@ -1145,6 +1148,7 @@ else
     public void ChangeWeightClass(int Weight_C_Counter)
     {
         WeightClass_Counter = Weight_C_Counter;
+        Player1Counter = 0;
 
         for (int i = 0; i < Weight_Clasees_image.Count; i++)
         {
