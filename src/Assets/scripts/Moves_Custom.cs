@@ -317,9 +317,10 @@ public class Moves_Custom : MonoBehaviour {
 
                     CreatePlayer1(Light_Weight_list[i], Player1GO);
 
-                    i = 1000;
                     Career_Fist_Time_Int++;
                     ChangeWeightClass(0);
+                    Player1Counter = i;
+                    i = 1000;
 
                 }
 
@@ -333,9 +334,10 @@ public class Moves_Custom : MonoBehaviour {
 
                     CreatePlayer1(Middle_Weight_list[i], Player1GO);
 
-                    i = 1000;
                     Career_Fist_Time_Int++;
                     ChangeWeightClass(1);
+                    Player1Counter = i;
+                    i = 1000;
 
                 }
 
@@ -349,9 +351,10 @@ public class Moves_Custom : MonoBehaviour {
 
                     CreatePlayer1(Heavy_Weight_list[i], Player1GO);
 
-                    i = 1000;
                     Career_Fist_Time_Int++;
                     ChangeWeightClass(2);
+                    Player1Counter = i;
+                    i = 1000;
 
 
                 }
@@ -698,7 +701,7 @@ public class Moves_Custom : MonoBehaviour {
 
                 }
 
-                string MoveName = AllStyles[StyleCounterInt].GetComponent<Fighting_Styles>().Standup_List[Selected_StandupBtn].GetComponent<Moves>().Name;
+                string MoveName = All_CustomStyles[Selected_StandupBtn].GetComponent<Moves>().Name;
                 Debug.Log(MoveName);
 
                 switch (MoveName)
@@ -1728,6 +1731,7 @@ public class Moves_Custom : MonoBehaviour {
     {
 
         WeightClass_Counter = Weight_C_Counter;
+        Player1Counter = 0;
 
         for (int i = 0; i < Weight_Clasees_image.Count; i++)
         {
