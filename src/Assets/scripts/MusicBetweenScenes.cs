@@ -55,7 +55,8 @@ public class MusicBetweenScenes : MonoBehaviour
 						
 						GameObject Looper =GameObject.Find("LoopSound(Clone)");
 						
-						Looper.GetComponent<AudioSource>().mute=true;
+						if(Looper)
+								Looper.GetComponent<AudioSource>().mute=true;
 						
 						
 				}
