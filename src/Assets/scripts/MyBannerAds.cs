@@ -114,7 +114,7 @@ public class MyBannerAds : MonoBehaviour
 						if (IngameBool==true)
 						{
 								
-								if(bannerView!=null)
+								if(bannerView!=null && !SceneWithBanner)
 								{
 										bannerView.Hide();
 								}
