@@ -142,8 +142,8 @@ public GameObject UnboxingGO;
 				}
 		
 		// Date Update
-		Last_ClaimedRewardDateTimeString = ActiveDateTime.ToShortDateString ();
-		Last_ClaimedRewardDateTimeString = Last_ClaimedRewardDateTimeString + " " + ActiveDateTime.ToShortTimeString();
+		Last_ClaimedRewardDateTimeString = ActiveDateTime.ToString ("M/d/yyyy", CultureInfo.InvariantCulture);
+		Last_ClaimedRewardDateTimeString = Last_ClaimedRewardDateTimeString + " " + ActiveDateTime.ToString ("h:mm tt", CultureInfo.InvariantCulture);
 		DateTime.TryParseExact (Last_ClaimedRewardDateTimeString, dateFmt, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.AdjustToUniversal, out LastClaimedRewardDateTime);
 		// Save Data
 		SaveRSData ();
@@ -197,8 +197,8 @@ public GameObject UnboxingGO;
 		// Delete and Reset
 		ES2.Delete ("DailyRewardFile2.txt");
 		ClaimedRewardsCount = 0;
-		Last_ClaimedRewardDateTimeString = ActiveDateTime.ToShortDateString ();
-		Last_ClaimedRewardDateTimeString = Last_ClaimedRewardDateTimeString + " " + ActiveDateTime.ToShortTimeString();
+		Last_ClaimedRewardDateTimeString = ActiveDateTime.ToString ("M/d/yyyy", CultureInfo.InvariantCulture);
+		Last_ClaimedRewardDateTimeString = Last_ClaimedRewardDateTimeString + " " + ActiveDateTime.ToString ("h:mm tt", CultureInfo.InvariantCulture);
 		LastClaimedRewardDateTime = ActiveDateTime;
 		CheckForAvailableReward ();
 		ShowBannerGO.SetActive(false);
@@ -212,12 +212,12 @@ public GameObject UnboxingGO;
 						// Create All default
 						// Subtract 1 Day from Last Claimed Reward Date Time
 						LastClaimedRewardDateTime = DateTime.MinValue;
-						Last_ClaimedRewardDateTimeString = createDateTime.ToShortDateString ();
-						Last_ClaimedRewardDateTimeString = Last_ClaimedRewardDateTimeString + " " + createDateTime.ToShortTimeString();
+						Last_ClaimedRewardDateTimeString = createDateTime.ToString ("M/d/yyyy", CultureInfo.InvariantCulture);
+						Last_ClaimedRewardDateTimeString = Last_ClaimedRewardDateTimeString + " " + createDateTime.ToString ("h:mm tt", CultureInfo.InvariantCulture);
 						DateTime.TryParseExact (Last_ClaimedRewardDateTimeString, dateFmt, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.AdjustToUniversal, out LastClaimedRewardDateTime);
 						LastClaimedRewardDateTime = LastClaimedRewardDateTime - new TimeSpan (1, 0, 0, 0); // 1 Day
-						Last_ClaimedRewardDateTimeString = LastClaimedRewardDateTime.ToShortDateString ();
-						Last_ClaimedRewardDateTimeString = Last_ClaimedRewardDateTimeString + " " + LastClaimedRewardDateTime.ToShortTimeString();
+						Last_ClaimedRewardDateTimeString = LastClaimedRewardDateTime.ToString ("M/d/yyyy", CultureInfo.InvariantCulture);
+						Last_ClaimedRewardDateTimeString = Last_ClaimedRewardDateTimeString + " " + LastClaimedRewardDateTime.ToString ("h:mm tt", CultureInfo.InvariantCulture);
 						DateTime.TryParseExact (Last_ClaimedRewardDateTimeString, dateFmt, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.AdjustToUniversal, out LastClaimedRewardDateTime);
 						
 						// Create the tag
@@ -251,7 +251,8 @@ public GameObject UnboxingGO;
 		if (ES2.Exists ("DailyRewardFile2.txt?tag=RewardSystem")) {
 						ClaimedRewardsCount = ES2.Load<int> ("DailyRewardFile2.txt?tag=ClaimedRewardsCount");
 						Last_ClaimedRewardDateTimeString = ES2.Load<string> ("DailyRewardFile2.txt?tag=Last_ClaimedRewardDateTimeString");
-						DateTime.TryParseExact (Last_ClaimedRewardDateTimeString, dateFmt, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.AdjustToUniversal, out LastClaimedRewardDateTime);
+						if (!DateTime.TryParseExact (Last_ClaimedRewardDateTimeString, dateFmt, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.AdjustToUniversal, out LastClaimedRewardDateTime))
+								DateTime.TryParse (Last_ClaimedRewardDateTimeString, CultureInfo.CurrentCulture, DateTimeStyles.AdjustToUniversal, out LastClaimedRewardDateTime);
 						if (UseDebugOutput)
 								Debug.Log ("Last Claimed Reward DateTime: " + Last_ClaimedRewardDateTimeString);	
 						if (UseDebugOutput)
