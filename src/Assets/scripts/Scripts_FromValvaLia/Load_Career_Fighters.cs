@@ -247,7 +247,7 @@ public class Load_Career_Fighters : MonoBehaviour
 			UnlockBorder_Challenge.SetActive (false);
 		}
 		if (!ES2.Exists ("ALL_MY_FIGHTERS.txt?tag=" + Script_Prefab_Player1.Name)) {
-			if (Script_Prefab_Player1.ChallengeUnlock == true) {
+			if (UnlockBorder_Challenge && Script_Prefab_Player1.ChallengeUnlock == true) {
 
 
 				UnlockBorder_Challenge.SetActive (true);
