@@ -80,7 +80,7 @@ namespace UnityEngine
             return parentField == null ? local : parentField.TransformPoint(local);
         }
 
-        internal Vector3 InverseTransformPoint(Vector3 world)
+        public Vector3 InverseTransformPoint(Vector3 world)
         {
             Vector3 p = parentField == null ? world : parentField.InverseTransformPoint(world);
             Vector3 v = Quaternion.Inverse(localRot) * (p - localPos);

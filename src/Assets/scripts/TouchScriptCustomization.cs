@@ -25,20 +25,20 @@ public class TouchScriptCustomization : MonoBehaviour {
 
 	void Dragging ()
 	{
-		if (UI_Rect.Contains(new Vector2(startPosAttack.x, startPosAttack.y), true)) {
+		if (UI_Rect.Contains(BaseLayer.rectTransform.InverseTransformPoint(startPosAttack), true)) {
 						if (directionAttack.x > 0.65f && (directionAttack.y < 0.64f && directionAttack.y > -0.64f) && EndVector2.x > minDistanceX) {
 								
 						}
 
-						if (directionAttack.x < 0.65f && (directionAttack.y < 0.64f && directionAttack.y > -0.64f) && EndVector2.x < minDistanceX) {
+						if (directionAttack.x < -0.65f && (directionAttack.y < 0.64f && directionAttack.y > -0.64f) && EndVector2.x > minDistanceX) {
 							
 						}
 
-						if (directionAttack.y > 0.65f && (directionAttack.x < 0.64f && directionAttack.x > -0.64f) && ScreenScaleV2.y > minDistanceY) {
+						if (directionAttack.y > 0.65f && (directionAttack.x < 0.64f && directionAttack.x > -0.64f) && EndVector2.y > minDistanceY) {
 								
 						}
 
-						if (directionAttack.y < -0.65f && (directionAttack.x < 0.64f && directionAttack.x > -0.64f) && ScreenScaleV2.y > minDistanceY) {
+						if (directionAttack.y < -0.65f && (directionAttack.x < 0.64f && directionAttack.x > -0.64f) && EndVector2.y > minDistanceY) {
 							
 						}
 
