@@ -302,9 +302,9 @@ public class Unboxing : MonoBehaviour
 	{
 		if (UnboxingRewardSystemBool == false)
 		{
-			Gold_Int = Gold[Career_Script.CurrentStageCounter/5];
-			AbillityesInt = AbillityPoints[Career_Script.CurrentStageCounter/5];
-			Boost_Int = Boost[Career_Script.CurrentStageCounter/5];
+			Gold_Int = Gold[(Career_Script.CurrentStageCounter-1) / 5 + 1];
+			AbillityesInt = AbillityPoints[(Career_Script.CurrentStageCounter-1) / 5 + 1];
+			Boost_Int = Boost[(Career_Script.CurrentStageCounter-1) / 5 + 1];
 		}else
 		{
 			
