@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 using UnityEngine.UI;
@@ -390,16 +391,16 @@ public class UploadDB : MonoBehaviour {
 		case 14: ES2.Save(DB_SubString, FighterFileName+".txt?tag="+"weightclass");break;
 		case 15: ES2.Save(DB_SubString, FighterFileName+".txt?tag="+"fightingStyle");break;
 			
-		case 16: float Afroier ; float.TryParse(DB_SubString, out Afroier); ES2.Save(Afroier, FighterFileName+".txt?tag="+"Afro");break;
-		case 17: float Chiner ; float.TryParse(DB_SubString, out Chiner); ES2.Save(Chiner, FighterFileName+".txt?tag="+"Chinese");break;
-		case 18: float Fatter ; float.TryParse(DB_SubString, out Fatter); ES2.Save(Fatter, FighterFileName+".txt?tag="+"Fat");break;
-		case 19: float Musclier ; float.TryParse(DB_SubString, out Musclier); ES2.Save(Musclier, FighterFileName+".txt?tag="+"Muscle");break;
-		case 20: float Healthier ; float.TryParse(DB_SubString, out Healthier); ES2.Save(Healthier, FighterFileName+".txt?tag="+"Health");break;
-		case 21: float Powerier ; float.TryParse(DB_SubString, out Powerier); ES2.Save(Powerier, FighterFileName+".txt?tag="+"Power");break;
-		case 22: float Speedier ; float.TryParse(DB_SubString, out Speedier); ES2.Save(Speedier, FighterFileName+".txt?tag="+"Speed");break;
-		case 23: float Statier ; float.TryParse(DB_SubString, out Statier); ES2.Save(Statier, FighterFileName+".txt?tag="+"Stamina");break;
-		case 24: float Defenser ; float.TryParse(DB_SubString, out Defenser); ES2.Save(Defenser, FighterFileName+".txt?tag="+"Defense");break;
-		case 25: float idler ; float.TryParse(DB_SubString, out idler); ES2.Save(idler, FighterFileName+".txt?tag="+"IdleFloat");break;
+		case 16: float Afroier ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Afroier); ES2.Save(Afroier, FighterFileName+".txt?tag="+"Afro");break;
+		case 17: float Chiner ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Chiner); ES2.Save(Chiner, FighterFileName+".txt?tag="+"Chinese");break;
+		case 18: float Fatter ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Fatter); ES2.Save(Fatter, FighterFileName+".txt?tag="+"Fat");break;
+		case 19: float Musclier ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Musclier); ES2.Save(Musclier, FighterFileName+".txt?tag="+"Muscle");break;
+		case 20: float Healthier ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Healthier); ES2.Save(Healthier, FighterFileName+".txt?tag="+"Health");break;
+		case 21: float Powerier ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Powerier); ES2.Save(Powerier, FighterFileName+".txt?tag="+"Power");break;
+		case 22: float Speedier ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Speedier); ES2.Save(Speedier, FighterFileName+".txt?tag="+"Speed");break;
+		case 23: float Statier ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Statier); ES2.Save(Statier, FighterFileName+".txt?tag="+"Stamina");break;
+		case 24: float Defenser ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Defenser); ES2.Save(Defenser, FighterFileName+".txt?tag="+"Defense");break;
+		case 25: float idler ; float.TryParse(DB_SubString.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out idler); ES2.Save(idler, FighterFileName+".txt?tag="+"IdleFloat");break;
 			
 		case 26: int Colorier ; int.TryParse(DB_SubString, out Colorier); ES2.Save(Colorier, FighterFileName+".txt?tag="+"ColorEnum");break;
 		case 27: int Heighter ; int.TryParse(DB_SubString, out Heighter); ES2.Save(Heighter, FighterFileName+".txt?tag="+"Height");break;
@@ -466,30 +467,30 @@ public class UploadDB : MonoBehaviour {
 		FightersString +=ES2.Load<string>(Player_SaveFileName+".txt?tag="+"fightingStyle") + "/";
 	
 		if(ES2.Exists(Player_SaveFileName+".txt?tag="+"Afro")){
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Afro").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Afro").ToString(CultureInfo.InvariantCulture) + "/";
 		}else{
 		FightersString += "0/";
 		}
 		if(ES2.Exists(Player_SaveFileName+".txt?tag="+"Chinese")){
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Chinese").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Chinese").ToString(CultureInfo.InvariantCulture) + "/";
 		}else{
 		FightersString += "0/";
 		}
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Fat").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Fat").ToString(CultureInfo.InvariantCulture) + "/";
 
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Muscle").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Muscle").ToString(CultureInfo.InvariantCulture) + "/";
 
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Health").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Health").ToString(CultureInfo.InvariantCulture) + "/";
 
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Power").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Power").ToString(CultureInfo.InvariantCulture) + "/";
 
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Speed").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Speed").ToString(CultureInfo.InvariantCulture) + "/";
 
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Stamina").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Stamina").ToString(CultureInfo.InvariantCulture) + "/";
 
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Defense").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"Defense").ToString(CultureInfo.InvariantCulture) + "/";
 
-		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"IdleFloat").ToString() + "/";
+		FightersString +=ES2.Load<float>(Player_SaveFileName+".txt?tag="+"IdleFloat").ToString(CultureInfo.InvariantCulture) + "/";
 
 		FightersString +=ES2.Load<int>(Player_SaveFileName+".txt?tag="+"ColorEnum").ToString() + "/";
 
@@ -781,6 +782,8 @@ public class UploadDB : MonoBehaviour {
 			
 			MovesString_DL = w4.text;
 			successLogin1 = string.Empty;
+		} else {
+			yield break;
 		}
 
 		if (w4.isDone) {
@@ -847,6 +850,8 @@ public class UploadDB : MonoBehaviour {
 
 			PlayerDLString = w3.text;
 			successLogin1 = string.Empty;
+		} else {
+			yield break;
 		}
 
 		if (w3.isDone) {
@@ -920,6 +925,8 @@ public class UploadDB : MonoBehaviour {
 			
 			PlayerDLString = w2.text;
 			successLogin1 = string.Empty;
+		} else {
+			yield break;
 		}
 		
 		if (w2.isDone) {
