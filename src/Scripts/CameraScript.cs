@@ -6,6 +6,7 @@ public class CameraScript : MonoBehaviour
 {
     Vector3 velocity = Vector3.zero;
     Vector3 velocity2 = Vector3.zero;
+    Vector3 lookVelocity = Vector3.zero;
     public GameObject Player1;
     public GameObject Player2;
     public Vector3 Offset;
@@ -304,7 +305,7 @@ public class CameraScript : MonoBehaviour
                 }
                 OldCamLookAt = MiddlePoint + new Vector3(StartGround__Offset.x, (StartGround__Offset.y / ReduceY), StartGround__Offset.z);
                 TestCamC = MiddlePoint + new Vector3(0, (Offset.y / 1.15f), 0);
-                NewCamLookPos = Vector3.SmoothDamp(OldCamLookAt, TestCamC, ref velocity, 2f);
+                NewCamLookPos = Vector3.SmoothDamp(OldCamLookAt, TestCamC, ref lookVelocity, 2f);
                 transform.LookAt(NewCamLookPos);
             }
 
