@@ -103,7 +103,7 @@ public class ShowMultiplayerFighter : MonoBehaviour {
 		float difference;
 		difference = UI_EndPos.GetComponent<RectTransform> ().anchoredPosition.x - UI_StarPos.GetComponent<RectTransform> ().anchoredPosition.x;
 		float MoveYsize;
-		MoveYsize = difference / (Max_Class_Range2);
+		MoveYsize = Max_Class_Range2 != 0 ? difference / (Max_Class_Range2) : 0f;
 		MyPortraitImage.rectTransform.anchoredPosition = new Vector2 (MyPortraitImage.rectTransform.anchoredPosition.x + (MoveYsize) * StageCounter2,	MyPortraitImage.rectTransform.anchoredPosition.y);
 	}
 
