@@ -28,7 +28,6 @@ public class D1_CareerFighterTests : GameTest
         Assert.Equal("2800", CareerMenu.Player1TotalStrength.text);
         Assert.True(ES2.Exists("TonyCareer.txt?tag=Career_Opponent_Stage0"));
 
-        CareerMenu.ChangeWeightClass(0);
         CareerMenu.Player1SwipeR();                                // back to the first one: its career goes on
         Assert.Equal("My_LW_Fighter", ObscuredPrefs.GetString("Current_Career_Fighter"));
         Assert.Equal(2, EngineDriver.LoadedScenes.Count);

@@ -111,6 +111,7 @@ public class Career : MonoBehaviour {
 			for (int i = 0; i < Light_Weight_list.Count; i++)
 			{
 				if (Light_Weight_list[i].GetComponent<FighterStats>().Name == Current_Career_Fighter) {
+					Player1Counter = i;
 					CreatePlayer1(Light_Weight_list[i], Player1GO);
 				}
 			}
@@ -126,6 +127,8 @@ public class Career : MonoBehaviour {
 			for (int i = 0; i < Middle_Weight_list.Count; i++)
 			{
 				if (Middle_Weight_list[i].GetComponent<FighterStats>().Name == Current_Career_Fighter) {
+					WeightClass_Counter = 1;
+					Player1Counter = i;
 					CreatePlayer1(Middle_Weight_list[i], Player1GO);
 				}
 			}
@@ -141,6 +144,8 @@ public class Career : MonoBehaviour {
 			for (int i = 0; i < Heavy_Weight_list.Count; i++)
 			{
 				if (Heavy_Weight_list[i].GetComponent<FighterStats>().Name == Current_Career_Fighter) {
+					WeightClass_Counter = 2;
+					Player1Counter = i;
 					CreatePlayer1(Heavy_Weight_list[i], Player1GO);
 				}
 			}
@@ -461,6 +466,7 @@ public class Career : MonoBehaviour {
 		}
 
 		WeightClassImage_list[WeightClass_Counter].color = Color.white;
+		Player1Counter--;
 		Player1SwipeR();
 	}
 
