@@ -701,7 +701,6 @@ public class StartScript : MonoBehaviour
 		OptionsS.Playing_Bool = true;
 		JoystickShowS.Playing_Bool = true;
 		UltimateJoystick.UpdatePositioning("Movement");
-		GetComponent<RoundTimer>().enabled = true;
 		base.gameObject.GetComponent<ComboBarsScript>().ShowComboBtns();
 		BigPlayerBorderGO.SetActive(value: true);
 		Commercial_ADMOB_GO.gameObject.GetComponent<MyBannerAds>().HideBanner();
