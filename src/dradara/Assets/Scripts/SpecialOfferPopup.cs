@@ -36,6 +36,10 @@ public class SpecialOfferPopup : MonoBehaviour {
 	//beim start des levelends wird der Popup zu zeigen aktiviert.
 	public void StartSpecial()
 	{
+		NewAvaibleSpecialOfferBorders.Clear ();
+		AvaibleSpecialOffersID.Clear ();
+		PopupInt = 0;
+		SwipeInt = 0;
 
 		//schaut nach den playerprefs ob specialoffers noch da sind 
 		for (int i = 0; i < SpecialOffersPlayerPrefs.Count; i++)
@@ -147,6 +151,7 @@ public class SpecialOfferPopup : MonoBehaviour {
 		NewAvaibleSpecialOfferBorders.Clear ();
 		AvaibleSpecialOffersID.Clear ();
 		PopupInt = 0;
+		SwipeInt = 0;
 		//schaut nach den playerprefs ob specialoffers noch da sind 
 		for (int i = 0; i < SpecialOffersPlayerPrefs.Count; i++)
 		{
