@@ -1,5 +1,5 @@
 // Stand-in for the game's PHP server: a plain in-memory HTTP server on 127.0.0.1, NOT the real one.
-// Written from what UploadDB (src/Products/_MMA-_Mixed_Martial_Arts_Data/Managed1/UploadDB.cs) and
+// Written from what UploadDB (src/UploadDB.cs) and
 // UploadDBMultiplayer (src/Assets/scripts/MMAScripts/UploadDBMultiplayer.cs) post and parse.
 using System;
 using System.Collections.Generic;
