@@ -66,23 +66,23 @@ public class RoundPoints : MonoBehaviour
 	private void ShowRoundText()
 	{
 		int index = RoundCounter - 1;
-		if (Player1RoundTexts != null && index < Player1RoundTexts.Length && (bool)Player1RoundTexts[index])
+		if (Player1RoundTexts != null && index < Player1RoundTexts.Length && Player1RoundTexts[index])
 		{
 			Player1RoundTexts[index].text = Player1RoundPoints.ToString();
 		}
-		if (Player2RoundTexts != null && index < Player2RoundTexts.Length && (bool)Player2RoundTexts[index])
+		if (Player2RoundTexts != null && index < Player2RoundTexts.Length && Player2RoundTexts[index])
 		{
 			Player2RoundTexts[index].text = Player2RoundPoints.ToString();
 		}
-		if ((bool)Player1PointsText)
+		if (Player1PointsText)
 		{
 			Player1PointsText.text = WinningByPoints_S.Player1Points.ToString();
 		}
-		if ((bool)Player2PointsText)
+		if (Player2PointsText)
 		{
 			Player2PointsText.text = WinningByPoints_S.Player2Points.ToString();
 		}
-		if ((bool)ScoreGO)
+		if (ScoreGO)
 		{
 			ScoreGO.SetActive(value: true);
 		}

@@ -91,16 +91,16 @@ public class RoundTimer : MonoBehaviour
 	private void CloseToTheEnd(bool value)
 	{
 		Controller controller = GetComponent<Controller>();
-		if ((bool)controller)
+		if (controller)
 		{
 			controller.NotCloseToTheEndOfTheRound = value;
 		}
 		StartScript startScript = GetComponent<StartScript>();
-		if ((bool)startScript && (bool)startScript.Player2 && (bool)startScript.Player2.GetComponent<AICombat>())
+		if (startScript && startScript.Player2 && startScript.Player2.GetComponent<AICombat>())
 		{
 			startScript.Player2.GetComponent<AICombat>().NotCloseToTheEndOfTheRound = value;
 		}
-		if (value && (bool)startScript && (bool)startScript.SoundsGO && (bool)startScript.SoundsGO.GetComponent<Sounds>())
+		if (value && startScript && startScript.SoundsGO && startScript.SoundsGO.GetComponent<Sounds>())
 		{
 			startScript.SoundsGO.GetComponent<Sounds>().RoundEndsTappingFunc();
 		}
@@ -113,11 +113,11 @@ public class RoundTimer : MonoBehaviour
 		{
 			Seconds++;
 		}
-		if ((bool)TimerText)
+		if (TimerText)
 		{
 			TimerText.text = Seconds / 60 + ":" + (Seconds % 60).ToString("00");
 		}
-		if ((bool)RoundText)
+		if (RoundText)
 		{
 			RoundText.text = "Round " + RoundInt;
 		}
