@@ -15,7 +15,7 @@ static class Program
     {
         bool online = Array.IndexOf(args, "--online") >= 0;
         using var server = new StandIns.GameServer.GameServer();
-        if (online) Environment.SetEnvironmentVariable("MMA_SERVER_URL", server.Start());
+        if (online) Environment.SetEnvironmentVariable(WWW.ServerUrlVariable, server.Start());
         string save = Environment.GetEnvironmentVariable("MMA_PERSISTENT_DATA_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "save");
         EngineDriver.EchoLog = true;
         EngineDriver.Reset(save);
