@@ -16,7 +16,7 @@ using UnityEngine.UI;
 /// <c>FightScene.QuickFight()</c>; then step frames, or <c>SkipToTheFight()</c> to play at once.
 /// <c>Build(f => ...)</c> changes fields before the Awakes (e.g. <c>f.Spawn.TutorialBool = true</c>).
 /// Reach other objects through the scripts' own references (<c>fight.Spawn.BodyCollider_Player2</c>,
-/// <c>fight.Player2.GetComponent&lt;HealthScript&gt;().LifeText</c>). A later job adds only what its scripts use.
+/// <c>fight.Player2.GetComponent&lt;HealthScript&gt;().LifeText</c>).
 /// </summary>
 public sealed class FightScene
 {

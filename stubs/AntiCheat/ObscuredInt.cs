@@ -1,5 +1,5 @@
 // Stand-in for Code Stage Anti-Cheat Toolkit's ObscuredInt: an int kept XOR-ed in memory that converts
-// to and from int. Written from the game's callers (shared/OUTSIDE_API.txt), not from the vendor's source.
+// to and from int. Written from the game's callers, not from the vendor's source.
 namespace CodeStage.AntiCheat.ObscuredTypes
 {
     public struct ObscuredInt
