@@ -73,4 +73,19 @@ public class B1_StoreFighterTests : GameTest
         Assert.DoesNotContain(store.AllAvaibleFighters, f => f.GetComponent<FighterStats>().Name == shown.Name);
         NoScriptErrors();
     }
+
+    [Fact]
+    public void B1_with_every_store_fighter_bought_the_store_opens_empty_and_swipes_do_nothing()
+    {
+        ObscuredPrefs.SetInt("Gold", 1000000);
+        var store = BuildStore();
+        while (store.AllAvaibleFighters.Count > 0) store.BuyFighter(false); // the last purchase leaves none to show
+        Restart();
+        store = BuildStore();
+        Assert.Empty(store.AllAvaibleFighters);
+        store.SwipeLeft();
+        store.SwipeRight();
+        Assert.Equal("", store.PlayerName_Text.text); // no fighter on show
+        NoScriptErrors();
+    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 using StandIns.GameServer;
 using UnityEngine;
@@ -13,8 +14,7 @@ public class D5_DailyRewardTests : GameTest
     public D5_DailyRewardTests()
     {
         server.Start();
-        // RewardSystem writes the claim time with ToShortDateString/ToShortTimeString in the culture the
-        // program runs in: an afternoon hour is 24-hour there (or 12-hour with AM/PM), and must read back.
+        // RewardSystem writes the claim time as M/d/yyyy h:mm tt: an afternoon hour (PM) must read back.
         server.Now = DateTime.UtcNow.Date.AddHours(15);
     }
 
@@ -116,5 +116,31 @@ public class D5_DailyRewardTests : GameTest
         Assert.False(reward.ShowBannerGO.activeSelf);
         Assert.False(ES2.Exists("DailyRewardFile2.txt?tag=RewardSystem"));
         NoScriptErrors();
+    }
+
+    [Fact]
+    public void D5_on_a_german_device_the_reward_opens_and_the_claim_counts_the_next_day()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture, uiCulture = CultureInfo.CurrentUICulture;
+        CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
+        try
+        {
+            RewardSystem reward = StartReward(server.Url);
+            Assert.True(reward.ShowBannerGO.activeSelf);
+            reward.ClaimReward(0);
+
+            server.Now = server.Now.Value.AddDays(1);
+            Restart();
+            reward = StartReward(server.Url);
+            Assert.Equal("Claimed", Label(reward.Claim_RewardButtons[0]));
+            Assert.True(reward.Claim_RewardButtons[1].interactable);
+            Assert.True(reward.ShowBannerGO.activeSelf);
+            NoScriptErrors();
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+            CultureInfo.CurrentUICulture = uiCulture;
+        }
     }
 }
