@@ -19,6 +19,7 @@ public class D2_CareerLadderTests : GameTest
     public void D2_first_career_builds_130_stages_then_fights_advance_it_and_box_stages_pay_rewards()
     {
         Own("My_LW_Fighter");
+        Own("My_MW_Fighter");
         LoadCareer();
         Assert.Equal(130, ES2.Load<int>(Save + "Career_Max_Stages"));
         for (int i = 0; i < 130; i++)
@@ -70,6 +71,19 @@ public class D2_CareerLadderTests : GameTest
         Assert.Equal("END_Career_Fight_LW", ES2.Load<string>(Save + "Career_Opponent_Stage129"));
         Assert.Equal("2/26", Ladder.CareerStage_Text.text);
         Assert.True(Ladder.ALL_Stage_Btns_LightWeight[0].GetComponent<Button>().enabled);
+        NoScriptErrors();
+
+        CareerMenu.ChangeWeightClass(1);               // a middleweight career, then as the 100-stage version left it
+        EngineDriver.Step();
+        ES2.Save(100, "My_MW_FighterCareer.txt?tag=Career_Max_Stages");
+        LoadCareer();                                  // grows with middleweights and the middleweight final fight
+        for (int i = 100; i < 130; i++)
+        {
+            FighterStats opponent = Stats(ES2.Load<string>("My_MW_FighterCareer.txt?tag=Career_Opponent_Stage" + i));
+            opponent.Weight_Classes();
+            Assert.Equal("Middleweight", opponent.WeightClassString);
+        }
+        Assert.Equal("END_Career_Fight_MW", ES2.Load<string>("My_MW_FighterCareer.txt?tag=Career_Opponent_Stage129"));
         NoScriptErrors();
     }
 }
