@@ -156,4 +156,23 @@ public class B4_MovesAndStylesTests : GameTest
         Assert.False(moves.Bloacked_BorderGO.activeSelf);
         NoScriptErrors();
     }
+
+    [Fact]
+    public void B4_a_left_swipe_after_switching_to_a_smaller_weight_class_shows_its_fighter()
+    {
+        Spawn<CreateNewPlayer>(); // the first run saves the player's own fighters, one in each class
+        EngineDriver.Step();
+        Restart();
+        CareerScenes.Own("Tony");
+        CareerScenes.Own("Brice"); // bought: three lightweights, one middleweight
+        var moves = BuildMovesScreen();
+        moves.Player1SwipeR();
+        moves.Player1SwipeR(); // the third lightweight
+
+        moves.ChangeWeightClass(1);
+        moves.Player1SwipeL();
+        NoScriptErrors();
+        Assert.Equal("My_MW_Fighter", moves.Script_Prefab_Player1.Name);
+        Assert.Equal("Middleweight", moves.Player1WeightClassImage.sprite.name);
+    }
 }

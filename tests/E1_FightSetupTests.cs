@@ -44,6 +44,21 @@ public class E1_FightSetupTests : GameTest
     }
 
     [Fact]
+    public void E1_a_second_quick_fight_with_a_store_fighter_deals_the_same_takedown_and_submission_damage()
+    {
+        var fight = FightScene.QuickFight(); // Halk, not owned: WRESTLING's ground moves scaled by his stats
+        EngineDriver.Step();
+        float slam = fight.Player1.GetComponent<Tackle>().TakeDownDamageF[0];
+        float guillotine = fight.Player1.GetComponent<Tackle>().CornerMiniGame.GetComponent<CornerMiniGame>().GuitineDmg_P1;
+
+        EngineDriver.LoadScene("MMA_GameScene", () => fight = FightScene.QuickFight());
+        EngineDriver.Step();
+        Assert.Equal(slam, fight.Player1.GetComponent<Tackle>().TakeDownDamageF[0]);
+        Assert.Equal(guillotine, fight.Player1.GetComponent<Tackle>().CornerMiniGame.GetComponent<CornerMiniGame>().GuitineDmg_P1);
+        NoScriptErrors();
+    }
+
+    [Fact]
     public void E1_multiplayer_takes_the_entry_fee_once_and_skips_the_intro()
     {
         CustomFighters();
