@@ -55,7 +55,7 @@ public class F2_MultiplayerFighterTests : GameTest
         Assert.True(EngineDriver.RunUntil(() => server.PlayerCount == 1, 5f));
         Assert.Equal(1, server.GetPlayerId("Alice"));
         Assert.StartsWith("_FIGHTER/My_Multiplayer_Fighter//", server.GetPlayerFighter(1));
-        Assert.Equal(1, ObscuredPrefs.GetInt("FirstTimeOnline_Multiplayer"));
+        Assert.True(EngineDriver.RunUntil(() => ObscuredPrefs.GetInt("FirstTimeOnline_Multiplayer") == 1, 1f)); // once the reply is in
         NoScriptErrors();
 
         EngineDriver.Reset(Path.Combine(SaveDir, "second-player"), seed: 7);
@@ -96,6 +96,22 @@ public class F2_MultiplayerFighterTests : GameTest
         MultiplayerScene(searching: false);
         Assert.True(EngineDriver.RunUntil(() => server.GetPlayerFighter(1).Contains("/150/"), 5f));
         Assert.Equal(1, server.PlayerCount);
+        NoScriptErrors();
+    }
+
+    [Fact]
+    public void F2_a_later_start_registers_the_fighter_when_the_first_start_could_not_reach_the_server()
+    {
+        Setting(WWW.ServerUrlVariable, null);
+        F1_SignInTests.Menu();
+        EngineDriver.RunFor(2f);
+        NoScriptErrors();
+
+        Setting(WWW.ServerUrlVariable, server.Url);
+        Restart();
+        F1_SignInTests.Menu();
+        Assert.True(EngineDriver.RunUntil(() => server.PlayerCount == 1, 5f));
+        Assert.Equal(1, server.GetPlayerId("Alice"));
         NoScriptErrors();
     }
 }

@@ -64,7 +64,19 @@ public class F4_CloudBackupTests : GameTest
         Assert.Contains("_FIGHTER/My_LW_Fighter/", server.GetFighters(Device));
         NoScriptErrors();
 
+        // On the new install the server goes away once the progress download is sent (the game logs the register
+        // answer just before): the fighters' download fails, nothing is saved from old text, the restore is not done.
         EngineDriver.Reset(Path.Combine(SaveDir, "new-install"), seed: 7);
+        upload = StartUploadDB();
+        Assert.True(EngineDriver.RunUntil(() => EngineDriver.Log.Count > 0, 5f));
+        Setting(WWW.ServerUrlVariable, null);
+        EngineDriver.RunFor(1f);
+        Assert.False(ES2.Exists("Gold.txt"));
+        Assert.Equal(0, ObscuredPrefs.GetInt("FirstTimeOnline"));
+        NoScriptErrors();
+
+        Setting(WWW.ServerUrlVariable, server.Url);
+        EngineDriver.Reset(Path.Combine(SaveDir, "new-install"), seed: 7); // the next start restores
         upload = StartUploadDB();
         Assert.True(EngineDriver.RunUntil(() => upload.FirstTimeGO.activeSelf, 5f));
         Assert.Equal(9200, ObscuredPrefs.GetInt("Gold"));
