@@ -115,6 +115,16 @@ public class D5_DailyRewardTests : GameTest
         reward = StartReward("http://www.google.de"); // the game's own time source: off this machine, offline
         Assert.False(reward.ShowBannerGO.activeSelf);
         Assert.False(ES2.Exists("DailyRewardFile2.txt?tag=RewardSystem"));
+
+        // a stalled network: the connection opens and no answer ever comes; the scene starts without the reward
+        var stalled = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        stalled.Start();
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        reward = StartReward("http://127.0.0.1:" + ((System.Net.IPEndPoint)stalled.LocalEndpoint).Port + "/");
+        stalled.Stop();
+        Assert.True(clock.Elapsed.TotalSeconds < 10);
+        Assert.False(reward.ShowBannerGO.activeSelf);
+        Assert.False(ES2.Exists("DailyRewardFile2.txt?tag=RewardSystem"));
         NoScriptErrors();
     }
 

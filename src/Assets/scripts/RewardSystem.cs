@@ -304,11 +304,12 @@ public GameObject UnboxingGO;
         WWW www = new WWW(url);
         WaitForSeconds timeOut;
         bool requestTimedOut = false;
+        DateTime deadline = DateTime.UtcNow.AddSeconds(5);
         while (!www.isDone)
         {
             timeOut = new WaitForSeconds(0.1f);
  
-            if (www.error != null)
+            if (www.error != null || DateTime.UtcNow > deadline)
             {
                 requestTimedOut = true;
                 if (UseDebugOutput)
