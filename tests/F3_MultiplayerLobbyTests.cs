@@ -103,6 +103,15 @@ public class F3_MultiplayerLobbyTests : GameTest
         Assert.Equal("500", events.EntyFee[1].text);
         EngineDriver.RunFor(0.6f);
 
+        // the third event's card pressed: the scroll view shows that event again
+        var card = NewObject("2").AddComponent<SendIfClickMultiplayer>();
+        card.ScrollGO = events.gameObject;
+        card.MultiplayerPressed();
+        events.ShowAgain();
+        Assert.True(events.ScrollrectObjects[2].GetComponent<Animator>().GetBool("BigBool"));
+        Assert.Equal(1f, events.GetComponent<Scrollbar>().value);
+        EngineDriver.RunFor(0.6f);
+
         events.GetComponent<Scrollbar>().value = 0.5f; // the player scrolls to the second event
         EngineDriver.Step();
         Assert.True(events.ScrollrectObjects[1].GetComponent<Animator>().GetBool("BigBool"));

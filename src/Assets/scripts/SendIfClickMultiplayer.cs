@@ -8,7 +8,7 @@ public GameObject ScrollGO;
 public void MultiplayerPressed ()
 {
 	ScrollGO.GetComponent<ScrollScript> ().LoadLevelIfClicked ();
-	CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetString ("MultiplayerEvent", gameObject.name);
+	CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt ("MultiplayerEvent", int.Parse (gameObject.name));
 }
 
 }
