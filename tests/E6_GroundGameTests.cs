@@ -130,6 +130,18 @@ public class E6_GroundGameTests : GameTest
         Assert.True(ai.enabled && fight.Player2.GetComponent<AIMovement>().enabled && fight.Controller.JoyStickGO.activeSelf);
         Assert.True(fight.Player1.GetComponent<Tackle>().AllButtonsGO.activeSelf && fight.Player1.GetComponent<LookAtScript>().enabled);
         Assert.False(fight.Ending.KO_Bool || fight.Ending.WinnerBySubmission);
+
+        // the AI under the player tries to get up (Submission2(0)); untapped, it gets up; at its next try the bar still drains
+        for (int attempt = 0; attempt < 2; attempt++)
+        {
+            TakeDown(fight, 11);
+            fight.Player2.GetComponent<Tackle>().Submission2(0);
+            Assert.True(miniGame.PlayerGetTackledContinue && miniGame.gameObject.activeSelf);
+            if (attempt == 0) Assert.True(EngineDriver.RunUntil(() => fight.Touch.enabled, 5f));
+        }
+        Tap(miniGame, 3);
+        EngineDriver.Step(10);
+        Assert.True(miniGame.CurrentSize < 3f);
         NoScriptErrors();
     }
 

@@ -591,6 +591,10 @@ public class CornerMiniGame : MonoBehaviour {
                         PlayerGetTackledContinue_Counter -= 2;
                         PlayerGetTackledContinue_Counter = PlayerGetTackledContinue_Counter + UnityEngine.Random.Range(-1, 1);
                     }
+                    if (PlayerGetTackledContinue_Counter < 0)
+                    {
+                        PlayerGetTackledContinue_Counter = 0;
+                    }
                 }
                 if (PlayerPlayer_On_Ground)
                 {
