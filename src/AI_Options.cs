@@ -154,8 +154,8 @@ public class AI_Options : MonoBehaviour {
 
 
 		if (Mainlight) {
-			int bla1 = ObscuredPrefs.GetInt("StartResultionX")/2;
-			int bla2 = ObscuredPrefs.GetInt("StartResultionY")/2;
+			int bla1 = ObscuredPrefs.GetInt("StartResultionX")*3/4;
+			int bla2 = ObscuredPrefs.GetInt("StartResultionY")*3/4;
 			Screen.SetResolution(
 			bla1,
 			bla2,true);

@@ -25,11 +25,19 @@ public class A5_SettingsTests : GameTest
             o.Music_Text = NewText("Music");
             o.Sound_Text = NewText("Sound");
             o.Shadow_Text = NewText("Shadow");
+            o.Mainlight = NewObject("Mainlight");
+            o.NO_ShadowLight = NewObject("NoShadowLight");
         });
         EngineDriver.Step();
         Assert.Equal("ON", options.Music_Text.text);
         Assert.Equal("ON", options.Sound_Text.text);
         Assert.Equal("HIGH", options.QualityText.text);
+        Assert.Equal(1920, Screen.width);
+        options.SetQuality(); // medium: three quarters of the start resolution, low: half
+        Assert.Equal("MEDIUM", options.QualityText.text);
+        Assert.Equal(1440, Screen.width);
+        options.SetQuality();
+        Assert.Equal(960, Screen.width);
 
         options.MusicBtn();
         options.Sound_Btn();
